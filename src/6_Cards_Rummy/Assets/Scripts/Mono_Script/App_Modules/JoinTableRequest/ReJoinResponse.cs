@@ -1,0 +1,17 @@
+using UnityEngine;
+using System;
+ 
+using Sfs2X.Entities.Data;
+
+[System.Serializable]
+public class ReJoinResponse : BaseDataModel
+{
+    public string errorCode;
+    public string success;
+    public string message; 
+    
+    [System.Serializable]
+    public class ResponsePacket
+    {
+    }
+}

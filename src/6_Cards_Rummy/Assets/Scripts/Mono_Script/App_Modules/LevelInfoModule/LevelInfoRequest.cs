@@ -1,0 +1,20 @@
+using UnityEngine;
+using System;
+
+ 
+
+
+using Sfs2X.Entities.Data;
+using Facebook.MiniJSON;
+
+[System.Serializable]
+public class LevelInfoRequest : BaseDataModel
+{
+    public string USER_ID = "";
+    public ISFSObject ToISFSObj()
+    {
+        ISFSObject isfs = new SFSObject();
+        isfs.PutUtfString("USER_ID", USER_ID);
+        return isfs;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using System;
+
+ 
+using Sfs2X.Entities.Data;
+
+[System.Serializable]
+public class VerifyOtpResponse : BaseDataModel
+{
+    public string errorCode;
+    public string success;   
+    public string message;
+    public ResponsePacket responsePacket;
+    
+    [System.Serializable]
+    public class ResponsePacket : BaseDataModel
+    {    
+        
+    }
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+ 
+
+
+using Sfs2X.Entities.Data;
+using Facebook.MiniJSON;
+
+public class UpdateMobileNumRequest : BaseDataModel
+{
+    public string access_token;
+
+    public string mobile;
+
+   
+
+    public ISFSObject ToISFSObj()
+    {
+        ISFSObject isfs = new SFSObject();
+        isfs.PutUtfString("USER_ID", access_token); 
+        isfs.PutUtfString("MOBILE", mobile);
+        return isfs;
+    }
+}

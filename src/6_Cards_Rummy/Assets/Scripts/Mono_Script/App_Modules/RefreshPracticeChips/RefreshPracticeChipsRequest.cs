@@ -1,0 +1,16 @@
+using UnityEngine;
+using System;
+
+ 
+
+
+using Facebook.MiniJSON;
+using Sfs2X.Entities.Data;
+
+[System.Serializable]
+public class RefreshPracticeChipsRequest : BaseDataModel
+{
+    public string userId = "";
+    public string userName = "";
+    
+}

@@ -1,0 +1,117 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+public class SlideBanner : KpBaseMono
+{
+    public Dashboard_Mobile dashboard_MobileObj;
+    private System.Collections.Generic.List<PromoBannerListResponse.PromoBannerItem> promoBannerItems;
+
+    public GameObject scrollContainerObj;
+    public HorizontalScrollSnap horizontalScrollSnapObj;
+    public SlideBannerItem SlideBannerItemObj;
+
+    float elapsedTimeToRefreshItems = 0;
+    float elapsedTimeToScrollItem = 0;
+
+    private void Start()
+    {
+        promoBannerItems = new System.Collections.Generic.List<PromoBannerListResponse.PromoBannerItem>();
+        FetchPromoBannerList();
+    }
+    private void Update()
+    {
+        elapsedTimeToRefreshItems += Time.deltaTime;
+        if (elapsedTimeToRefreshItems > 5f)
+        {
+            elapsedTimeToRefreshItems = 0f;
+            if (promoBannerItems.Count <= 0)
+                FetchPromoBannerList();
+        }
+
+        elapsedTimeToScrollItem += Time.deltaTime;
+        if (elapsedTimeToScrollItem >= 5f)
+        {
+            if (promoBannerItems.Count > 0)
+            {
+                elapsedTimeToScrollItem = 0f;
+                if (horizontalScrollSnapObj.NextButton.GetComponent<Button>().interactable)
+                    horizontalScrollSnapObj.NextScreen();
+                else
+                    horizontalScrollSnapObj.GoToScreen(0);
+            }
+        }
+    }
+
+    private void FetchPromoBannerList()
+    {
+        PromoBannerListRequest PromoBannerListRequestObj = new PromoBannerListRequest();
+        KpServerManager.Instance.GetPromoBannerListRequest(PromoBannerListRequestObj, PromoBannerListCallback);
+    }
+    private void PromoBannerListCallback(PromoBannerListResponse promoBannerListResponse)
+    {
+        if (promoBannerListResponse != null)
+        {
+            if (promoBannerListResponse.errorCode.Equals("0"))
+            {
+                if (promoBannerListResponse.responsePacket != null)
+                {
+                    if (promoBannerListResponse.responsePacket.Count > 0)
+                    {
+                        promoBannerItems = promoBannerListResponse.responsePacket;
+                        SetData();
+                    }
+                }
+            }
+        }
+    }
+    void SetData()
+    {
+        scrollContainerObj.transform.DetachChildren();
+        for (int i = 0; i < promoBannerItems.Count; i++)
+        {
+            PromoBannerListResponse.PromoBannerItem promoBannerItem = promoBannerItems[i];
+            if (promoBannerItem.display_in.Equals("Promotions"))
+            {
+                SlideBannerItem SlideBannerItemTemp = Instantiate(SlideBannerItemObj.gameObject).GetComponent<SlideBannerItem>();
+                SlideBannerItemTemp.gameObject.SetActive(true);
+                SlideBannerItemTemp.transform.localScale = new Vector3(1f, 1f, 1f);
+
+                Image img = SlideBannerItemTemp.ImgSlider;
+                Button btn = SlideBannerItemTemp.GetComponent<Button>();
+
+                KpCommon_Mono_Functions KpCommon_Mono_FunctionsTemp = new KpCommon_Mono_Functions();
+                string imageUrl = "https://cdn.example/admin/uploads/" + promoBannerItem.image;
+                KpCommon_Mono_FunctionsTemp.DownloadImage_With_Url(gameObject, promoBannerItem.id, imageUrl, sprite =>
+                {
+                    if (sprite != null)
+                    {
+                        RectTransform tmpIconRT = img.GetComponent<RectTransform>();
+                        img.sprite = sprite;
+                    }
+                });
+                img.transform.localScale = new Vector3(1f, 1f, 1f);
+
+                SlideBannerItemTemp.transform.SetParent(scrollContainerObj.transform, worldPositionStays: false);
+                horizontalScrollSnapObj.AddChild(SlideBannerItemTemp.gameObject);
+
+                btn.onClick.AddListener(() =>
+                {
+
+                });
+            }
+        }
+
+    }
+    void OnRectTransformDimensionsChange()
+    {
+        horizontalScrollSnapObj.RemoveAllChildren(out _);
+
+        // De-activate & re-activate @HorizontalScrollSnap to initialize it properly.
+
+        horizontalScrollSnapObj.enabled = false;
+        horizontalScrollSnapObj.enabled = true;
+        FetchPromoBannerList();
+    }
+}
