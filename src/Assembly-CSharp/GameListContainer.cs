@@ -82,7 +82,7 @@ public class GameListContainer : KpBaseMono ,ITableViewDataSource, ITableViewDel
 
     }
     
-    public float SizeForRowInTableView(TableView tableView, int row)
+    public float SizeForRowInTableView(Assets.Scripts.TableView.TableView tableView, int row)
 	{
 
         return UnityEngine.Random.Range(cellRect.height, cellRect.height);
@@ -90,7 +90,7 @@ public class GameListContainer : KpBaseMono ,ITableViewDataSource, ITableViewDel
 
 	}
 
-	public TableViewCell CellForRowInTableView(TableView tableView, int row)
+	public TableViewCell CellForRowInTableView(Assets.Scripts.TableView.TableView tableView, int row)
     {
 
         var cell = tableView.ReusableCellForRow("GAME_CELL", row) as GameCell;
@@ -129,18 +129,18 @@ public class GameListContainer : KpBaseMono ,ITableViewDataSource, ITableViewDel
 
     }
 
-	public int NumberOfRowsInTableView(TableView tableView)
+	public int NumberOfRowsInTableView(Assets.Scripts.TableView.TableView tableView)
 	{
 
        return filteredGameList.Count;  
 
 	}
 
-	public void TableViewDidHighlightCellForRow(TableView tableView, int row)
+	public void TableViewDidHighlightCellForRow(Assets.Scripts.TableView.TableView tableView, int row)
 	{
 	}
 
-	public void TableViewDidSelectCellForRow(TableView tableView, int row)
+	public void TableViewDidSelectCellForRow(Assets.Scripts.TableView.TableView tableView, int row)
 	{
 	}
 }

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Kp_Remote_Modules;
 using System;
-using DG.Tweening;
 using UnityEngine.UI;
 using KpSceneManager;
+using Assets.Scripts;
 
 
 public class Dashboard_Web : BaseDashboard {
@@ -837,7 +836,7 @@ public class Dashboard_Web : BaseDashboard {
                 {
                     Application.ExternalEval("OnAppExit()");
                 }
-            });
+            }, true);
         }, ()=> {
             alertView.Hide();
         });

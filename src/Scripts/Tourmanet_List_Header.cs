@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
+using Assets.Scripts;
 
 public class TournamentListHeader : KpBaseMono
 {

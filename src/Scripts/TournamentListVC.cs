@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using Assets.Scripts.TableView;
+using Assets.Scripts;
 
 public class TournamentListVC : KpBaseMono, ITableViewDataSource, ITableViewDelegate
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using System;
-using KpProject;
 
 public class AlertViewCongratulation : KpBaseMono
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
-using KpProject;
 using System;
 
 public class Loading : MonoBehaviour
@@ -78,6 +76,11 @@ public class Loading : MonoBehaviour
             TextMessage.text = loadingText;
             gameObject.SetActive(true);
         }
+    }
+
+    public void Hide()
+    {
+        Hide(false);
     }
 
     public void Hide(bool isDestroy)

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using KpProject;
-using KpModels.LudoRummy;
-using KpModels;
 using System;
 
 public class Login : KpBaseMono

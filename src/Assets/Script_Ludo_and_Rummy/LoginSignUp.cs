@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using KpProject;
-using KpModels.LudoRummy;
-using KpModels;
 using System;
 
 public class LoginSignUp : KpBaseMono
@@ -54,7 +51,7 @@ public class LoginSignUp : KpBaseMono
         SignUp.Hide(false);
     }
 
-    private void LoginOperation(KpModels.LudoRummy.RummyLoginRequest pModel)
+    private void LoginOperation(RummyLoginRequest pModel)
     {
         if (pModel.username == null || pModel.username.Trim().Equals(""))
         {
@@ -81,7 +78,7 @@ public class LoginSignUp : KpBaseMono
         KpServerManager.Instance.Login(pModel, "", LoginResponseCallback);
     }
 
-    private void SignUpOperation(KpModels.LudoRummy.SignUpRequest pModel)
+    private void SignUpOperation(SignUpRequest pModel)
     {
         //Checking all fields are set
         if (!KpCommon_Functions.validateUserName(pModel.username))

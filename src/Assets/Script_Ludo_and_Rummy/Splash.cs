@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using KpProject;
-using KpModels;
 using KpSceneManager;
 
 public class Splash : KpBaseMono

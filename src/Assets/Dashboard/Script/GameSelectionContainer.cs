@@ -1,13 +1,9 @@
-using KpCommonObjects;
-using KpExternalDevicesManager;
-using SmartFoxClientAPI.Data;
 using System;
-using UI.Dates;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static CommonObjects.CommonObjects;
 using static KpConstants;
+using Assets.Scripts;
 
 public class GameSelectionContainer : KpBaseMono
 {

@@ -1,5 +1,3 @@
-using KpCommonObjects;
-using KpExternalDevicesManager;
 using KpSceneManager;
 using System;
 using System.Collections.Generic;
@@ -7,6 +5,7 @@ using Assets.Scripts.TableView;
 using UnityEngine;
 using UnityEngine.UI;
 using Facebook.Unity;
+using Assets.Scripts;
 
 public class MenuContainer : BaseDashboard, ITableViewDataSource, ITableViewDelegate
 {

@@ -1,5 +1,3 @@
-using KpCommonObjects;
-using SmartFoxClientAPI.Data;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,9 +1,9 @@
 using Assets.Scripts.TableView;
-using KpCommonObjects;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts;
 
 public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
 {

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using Assets.Scripts;
 using Assets.Scripts.TableView;
-using LitJson;
 using System;
 
 public class GameListVC : KpBaseMono, ITableViewDataSource, ITableViewDelegate

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts;
 using Assets.Scripts.TableView;
-using LitJson;
 using System;
 
 public class GameTabListVC : KpBaseMono, ITableViewDataSource, ITableViewDelegate

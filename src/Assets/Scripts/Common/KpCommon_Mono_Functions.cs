@@ -26,7 +26,7 @@ public class KpCommon_Mono_Functions : MonoBehaviour
         }
     }
 
-    public static void Hide(GameObject Obj, bool isDestroy)
+    public static void Hide(GameObject Obj, bool isDestroy = false)
     {
         if (Obj != null)
         {

@@ -20,7 +20,7 @@ public class GameTableEventHandler : BaseGame
 		string self_RecordId = KpGlobalData.Get_Self_RecordId();
 		GameTableResponse.PlayerModel self_PlayerModel = GameTableResponse.Get_Self_PlayerModel ();
 		GameTableResponse.PlayerModel event_PlayerModel = GameTableResponse.Get_Event_PlayerModel ();
-		GameTableResponse.ChairModel self_ChairModel    = GameTableResponse.responsePacket.tableChairList.GetSelfChairModel();
+		GameTableResponse.Chair self_ChairModel    = GameTableResponse.responsePacket.tableChairList.GetSelfChairModel();
 
 		//-hide loaders-
 		GamePlayObj.InfoMsgObj.Hide (false);

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
+using Assets.Scripts;
 
 public class SlideBanner : KpBaseMono
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using AdvancedInputFieldPlugin;
-using TMPro;
-using static KpFunctions;
 using UnityEngine.UI;
 using System;
 

@@ -47,7 +47,7 @@ public class GamePlay : KpBaseMono
         BtnBalance.gameObject.SetActive(false);
         BtnTrophy.gameObject.SetActive(false);
 
-        if (GameDetails.gameType.Equals(Constants.Cash) || GameDetails.gameType.Equals(Constants.Tournament))
+        if (GameDetails.gameType.Equals(KpConstants.GameType.CASH) || GameDetails.gameType.Equals(KpConstants.GameType.TOURNAMENT))
         {
             imgTrophy.sprite = KpCommon_Mono_Functions.LoadIcon("icon_trophy");
             imgCashChips.sprite = KpCommon_Mono_Functions.LoadIcon("icon_cash");
@@ -74,7 +74,7 @@ public class GamePlay : KpBaseMono
             alertView.Show("Leave", "Cancel", "Are you sure you want to leave table?", () =>
             {
                 alertView.Hide(true);
-                SendServerRequest(Constants.GameTable.LEAVE_TABLE);
+                SendServerRequest(KpConstants.GAME_TABLE_EVENT.LEAVE_TABLE);
             }, () =>
             {
                 alertView.Hide(true);
@@ -84,7 +84,7 @@ public class GamePlay : KpBaseMono
         BtnUserDiscardedCards.onClick.AddListener(() =>
         {
             KpSoundManager.Instance.Play_AS_Click();
-            SendServerRequest(Constants.GameTable.GET_OPEN_CARDS);
+            SendServerRequest(KpConstants.GAME_TABLE_EVENT.GET_OPEN_CARDS);
         });
 
         
@@ -153,29 +153,29 @@ public class GamePlay : KpBaseMono
     }
     private void SetHeaderInformation()
     {
-        if (GameDetails.gameType.Equals(Constants.Tournament))
+        if (GameDetails.gameType.Equals(KpConstants.GameType.TOURNAMENT))
         {
             GetTournamentProgress();
         }
         else
         {
             string strVal = "";
-            if (GameDetails.gameSubType.Equals(Constants.Points))
+            if (GameDetails.gameSubType.Equals(KpConstants.GameSubType.POINTS_RUMMY))
             {
                 TxtGameType.text = GameDetails.gameSubType + "(" + GameDetails.pointValue + ")";
                 strVal = GameDetails.getEntryFee();
             }
-            else if (GameDetails.gameSubType.Equals(Constants.Pool))
+            else if (GameDetails.gameSubType.Equals(KpConstants.GameSubType.POOL_RUMMY))
             {
                 TxtGameType.text = GameDetails.gameTitle;
                 strVal = "";
             }
-            else if (GameDetails.gameSubType.Equals(Constants.Deals))
+            else if (GameDetails.gameSubType.Equals(KpConstants.GameSubType.DEAL_RUMMY))
             {
                 TxtGameType.text = GameDetails.gameTitle;
                 strVal = GameDetails.deals;
             }
-            if (GameDetails.gameSubType.Equals(Constants.Pool))
+            if (GameDetails.gameSubType.Equals(KpConstants.GameSubType.POOL_RUMMY))
             {
                 TextGameTypeDescription.text = strVal;
             }
@@ -211,7 +211,7 @@ public class GamePlay : KpBaseMono
     {
         if (TxtTableId != null && TxtRound != null && TxtTrophyAmount != null &&  TxtGameType != null && TextGameTypeDescription!=null )
         {
-            TxtTableId.text = Constants.Tournament + " #" + response.responsePacket.tournament_table_id;
+            TxtTableId.text = KpConstants.GameType.TOURNAMENT + " #" + response.responsePacket.tournament_table_id;
             TxtRound.text = "Round(s) : (" + response.responsePacket.current_round + "/" + response.responsePacket.total_rounds + ")" ;
             TxtTrophyAmount.text = "Rs " + response.responsePacket.tournament_prize;
             TxtGameType.text = GameDetails.gameTitle;
@@ -244,7 +244,7 @@ public class GamePlay : KpBaseMono
                 {
                     USER_ID = KpGlobalData.PlayerInfoData.responsePacket.access_token,
                     TABLE_ID = TableId,
-                    TABLE_EVENT_TYPE = Constants.GameTable.DROP
+                    TABLE_EVENT_TYPE = KpConstants.GAME_TABLE_EVENT.DROP
                 }.ToISFSObj();
                 obj.PutUtfString("USER_GAME_TOKEN", KpGlobalData.GetGameToken());
                 obj.PutBool("IS_DROP_AND_GO", isDropAndGo);
@@ -256,7 +256,7 @@ public class GamePlay : KpBaseMono
 
     public void RefreshORSwitchTable()
     {
-        if (KpGlobalData.GameType.Equals(Constants.Tournament))
+        if (KpGlobalData.GameType.Equals(KpConstants.GameType.TOURNAMENT))
         {
             InfoMsgObj.Show_With_Msg("Refreshing table...");
             KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 1, (kpObj) =>
@@ -323,7 +323,7 @@ public class GamePlay : KpBaseMono
             GameTableObj.GameTableResponse = null;
             Start();
             CardsContainerObj.DeckCardsContainerObj.Hide(false);
-            SendServerRequest(Constants.GameTable.TAKE_SEAT);
+            SendServerRequest(KpConstants.GAME_TABLE_EVENT.TAKE_SEAT);
         }
         else
         {
@@ -339,7 +339,7 @@ public class GamePlay : KpBaseMono
     {
         KpCommon_Mono_Functions.DestroyLoader();
         KpCommon_Mono_Functions.CreateLoader(Canvas_For_PopupContainerObj.transform).Show("Leaving table");
-        SendServerRequest(Constants.GameTable.LEAVE_TABLE);
+        SendServerRequest(KpConstants.GAME_TABLE_EVENT.LEAVE_TABLE);
     }
 
     public void SendServerRequest(string pRequest)
@@ -370,104 +370,104 @@ public class GamePlay : KpBaseMono
         GameTableObj.GameTableResponse = obj;
         string eventType = obj.eventType;
         GameTableObj.UpdateTableCallback();
-        if (eventType.Equals(Constants.GameTable.TAKE_SEAT))
+        if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.TAKE_SEAT))
         {
             GameTableObj.TAKE_SEAT();
         }
-        else if (eventType.Equals(Constants.GameTable.WAITING_FOR_PLAYER))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.WAITING_FOR_PLAYER))
         {
             GameTableObj.WAITING_FOR_PLAYER();
         }
-        else if (eventType.Equals(Constants.GameTable.WAITING_FOR_GAME))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.WAITING_FOR_GAME))
         {
             GameTableObj.WAITING_FOR_GAME();
         }
-        else if (eventType.Equals(Constants.GameTable.CUT_FOR_SEAT))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.CUT_FOR_SEAT))
         {
             GameTableObj.CUT_FOR_SEAT();
         }
-        else if (eventType.Equals(Constants.GameTable.DEALING))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.DEALING))
         {
             GameTableObj.DEALING(false);
         }
-        else if (eventType.Equals(Constants.GameTable.LEAVE_TABLE))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.LEAVE_TABLE))
         {
             GameTableObj.LEAVE_TABLE();
         }
-        else if (eventType.Equals(Constants.GameTable.EXISTING_PLAYER_REJOIN_TABLE))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.EXISTING_PLAYER_REJOIN_TABLE))
         {
             GameTableObj.EXISTING_PLAYER_REJOIN_TABLE();
         }
-        else if (eventType.Equals(Constants.GameTable.CARD_PICKED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.CARD_PICKED))
         {
             GameTableObj.CARD_PICKED();
         }
-        else if (eventType.Equals(Constants.GameTable.DROP))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.DROP))
         {
             GameTableObj.DROP();
         }
-        else if (eventType.Equals(Constants.GameTable.FINISH_PLAYER_TURN))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.FINISH_PLAYER_TURN))
         {
             GameTableObj.FINISH_PLAYER_TURN();
         }
-        else if (eventType.Equals(Constants.GameTable.GET_OPEN_CARDS))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.GET_OPEN_CARDS))
         {
             GameTableObj.GET_DISCARDED_CARDS();
         }
-        else if (eventType.Equals(Constants.GameTable.GROUP_IN_HAND_CARDS))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.GROUP_IN_HAND_CARDS))
         {
             GameTableObj.GROUP_IN_HAND_CARDS();
         }
-        else if (eventType.Equals(Constants.GameTable.MANUAL_REQUEST_FOR_TABLE_DATA))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.MANUAL_REQUEST_FOR_TABLE_DATA))
         {
             GameTableObj.MANUAL_REQUEST_FOR_TABLE_DATA();
         }
-        else if (eventType.Equals(Constants.GameTable.GAME_RESULT))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.GAME_RESULT))
         {
             GameTableObj.GAME_RESULT();
             buttonStats.toggleBoxAutoDrop.Uncheck();
         }
-        else if (eventType.Equals(Constants.GameTable.TOGGLE_AUTO_PLAY))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.TOGGLE_AUTO_PLAY))
         {
             GameTableObj.TOGGLE_AUTO_PLAY();
         }
-        else if (eventType.Equals(Constants.GameTable.DECK_RE_SHUFFLE))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.DECK_RE_SHUFFLE))
         {
             GameTableObj.DECK_RE_SHUFFLE();
         }
-        else if (eventType.Equals(Constants.GameTable.REQUEST_MELD_CARD))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.REQUEST_MELD_CARD))
         {
             GameTableObj.REQUEST_MELD_CARD();
         }
-        else if (eventType.Equals(Constants.GameTable.MELD_CARD_RECEIVED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.MELD_CARD_RECEIVED))
         {
             GameTableObj.MELD_CARD_RECEIVED();
         }
-        else if (eventType.Equals(Constants.GameTable.MELD_CARD_DECLARE))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.MELD_CARD_DECLARE))
         {
             GameTableObj.MELD_CARD_DECLARE();
         }
-        else if (eventType.Equals(Constants.GameTable.PLAYER_EXTRA_TIME))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.PLAYER_EXTRA_TIME))
         {
             GameTableObj.PLAYER_EXTRA_TIME();
         }
-        else if (eventType.Equals(Constants.GameTable.PLAYER_DISCONNECTED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.PLAYER_DISCONNECTED))
         {
             GameTableObj.PLAYER_DISCONNECTED();
         }
-        else if (eventType.Equals(Constants.GameTable.PLAYER_REMOVED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.PLAYER_REMOVED))
         {
             GameTableObj.PLAYER_REMOVED();
         }
-        else if (eventType.Equals(Constants.GameTable.TOURNAMENT_PLAYER_ELIMINATE))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.TOURNAMENT_PLAYER_ELIMINATE))
         {
             GameTableObj.TOURNAMENT_PLAYER_ELIMINATE();
         }
-        else if (eventType.Equals(Constants.GameTable.TOURNAMENT_PLAYER_QUALIFIED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.TOURNAMENT_PLAYER_QUALIFIED))
         {
             GameTableObj.TOURNAMENT_PLAYER_QUALIFIED();
         }
-        else if (eventType.Equals(Constants.GameTable.TOURNAMENT_FINISHED))
+        else if (eventType.Equals(KpConstants.GAME_TABLE_EVENT.TOURNAMENT_FINISHED))
         {
             GameTableObj.TOURNAMENT_FINISHED();
         }
@@ -565,7 +565,7 @@ public class GamePlay : KpBaseMono
     public void SetUserProfile()
     {
         
-        if (GameDetails.gameType.Equals(Constants.Practice))
+        if (GameDetails.gameType.Equals(KpConstants.GameType.PRACTICE))
         {
             string funChips = KpGlobalData.PlayerInfoData.responsePacket.wallet_account.fun_chips;
             TxtBalance.text = funChips + " chips";
@@ -596,7 +596,7 @@ public class GamePlay : KpBaseMono
             model.GAME_TYPE = GameDetails.gameType;
             model.TABLE_ID = TableId;
             AlertView alertView = KpCommon_Mono_Functions.CreateAlert(Canvas_For_PopupContainerObj.transform);
-            alertView.Show(Constants.Accept, Constants.Reject, response.message, () =>
+            alertView.Show(KpConstants.UIText.ACCEPT, KpConstants.UIText.REJECT, response.message, () =>
             {
                 alertView.Hide(true);
                 model.ACCEPT_FLAG = true;
@@ -627,7 +627,7 @@ public class GamePlay : KpBaseMono
             model.GAME_TYPE = GameDetails.gameType;
             model.TABLE_ID = TableId;
             AlertView alertView = KpCommon_Mono_Functions.CreateAlert(Canvas_For_PopupContainerObj.transform);
-            alertView.Show(Constants.Accept, Constants.Reject, response.message, () =>
+            alertView.Show(KpConstants.UIText.ACCEPT, KpConstants.UIText.REJECT, response.message, () =>
             {
                 alertView.Hide(true);
                 model.ACCEPT_FLAG = true;

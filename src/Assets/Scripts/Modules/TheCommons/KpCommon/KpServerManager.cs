@@ -6,7 +6,6 @@ using Sfs2X.Entities.Data;
 using System;
 using System.Collections.Generic;
 using Sfs2X.Core;
-using Sfs2X.Logging;
 using Sfs2X.Util;
 
 public class KpServerManager : MonoBehaviour

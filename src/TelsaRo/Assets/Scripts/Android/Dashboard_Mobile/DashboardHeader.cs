@@ -1,7 +1,7 @@
-using Capital.Live;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts;
 
 public class DashboardHeader : BaseDashboard
 {
@@ -44,7 +44,7 @@ public class DashboardHeader : BaseDashboard
                 }
                 else
                 {
-                    KpCommon_Mono_Functions.CreateAlert(dashboard_MobileObj.transform).Show("Ok", obj.message);
+                    KpCommon_Mono_Functions.CreateAlert(dashboard_MobileObj.transform).Show("Ok", obj.message, null);
                 }
             });
         });

@@ -1,4 +1,3 @@
-using DG.Tweening;
 using SimpleJSON;
 using System;
 using System.Collections;

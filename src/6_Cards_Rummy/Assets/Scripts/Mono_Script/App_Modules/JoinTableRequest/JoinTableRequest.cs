@@ -3,7 +3,6 @@ using System;
 
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 [System.Serializable]
 public class JoinTableRequest : BaseDataModel

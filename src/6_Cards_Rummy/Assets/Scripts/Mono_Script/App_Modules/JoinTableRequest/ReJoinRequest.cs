@@ -4,7 +4,6 @@ using System;
  
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 [System.Serializable]
 public class ReJoinRequest : BaseDataModel

@@ -5,7 +5,6 @@ using System;
 
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 [System.Serializable]
 public class LevelInfoRequest : BaseDataModel

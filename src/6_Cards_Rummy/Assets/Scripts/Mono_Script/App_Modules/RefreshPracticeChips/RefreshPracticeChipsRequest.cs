@@ -4,7 +4,6 @@ using System;
  
 
 
-using Facebook.MiniJSON;
 using Sfs2X.Entities.Data;
 
 [System.Serializable]

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 [System.Serializable]
 public class GameTrackerRequest : BaseDataModel

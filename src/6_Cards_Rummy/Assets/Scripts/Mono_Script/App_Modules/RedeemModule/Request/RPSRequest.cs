@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 [System.Serializable]
 public class RPSRequest : BaseDataModel

@@ -4,7 +4,6 @@ using UnityEngine;
 
 
 using Sfs2X.Entities.Data;
-using Facebook.MiniJSON;
 
 public class UpdateMobileNumRequest : BaseDataModel
 {

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class ReportAProblemResponse : BaseDataModel
+{
+    public string errorCode;
+    public string success;
+    public string message;
+}

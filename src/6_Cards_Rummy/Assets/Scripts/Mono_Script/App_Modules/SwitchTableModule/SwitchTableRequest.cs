@@ -1,0 +1,19 @@
+using System;
+using Sfs2X.Entities.Data;
+
+[Serializable]
+public class SwitchTableRequest : BaseDataModel
+{
+    public string USER_ID = "";
+    public string TABLE_ID = "";
+    public string GAME_TYPE = "";
+
+    public ISFSObject ToISFSObj()
+    {
+        ISFSObject isfs = new SFSObject();
+        isfs.PutUtfString("USER_ID", USER_ID);
+        isfs.PutUtfString("TABLE_ID", TABLE_ID);
+        isfs.PutUtfString("GAME_TYPE", GAME_TYPE);
+        return isfs;
+    }
+}

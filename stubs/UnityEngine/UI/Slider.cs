@@ -1,0 +1,100 @@
+// Stand-in for Unity's UnityEngine.UI Slider (plain, nothing drawn): value kept between minValue and maxValue (rounded
+// when wholeNumbers), onValueChanged raised when the value changes (also when a new min/max moves it).
+using System;
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public class Slider : Selectable
+    {
+        [Serializable]
+        public class SliderEvent : UnityEvent<float>
+        {
+        }
+
+        [SerializeField]
+        private float m_MinValue = 0f;
+
+        [SerializeField]
+        private float m_MaxValue = 1f;
+
+        [SerializeField]
+        private bool m_WholeNumbers = false;
+
+        [SerializeField]
+        private float m_Value;
+
+        [SerializeField]
+        private SliderEvent m_OnValueChanged = new SliderEvent();
+
+        public float minValue
+        {
+            get { return m_MinValue; }
+            set
+            {
+                if (m_MinValue == value)
+                    return;
+                m_MinValue = value;
+                Set(m_Value);
+            }
+        }
+
+        public float maxValue
+        {
+            get { return m_MaxValue; }
+            set
+            {
+                if (m_MaxValue == value)
+                    return;
+                m_MaxValue = value;
+                Set(m_Value);
+            }
+        }
+
+        public bool wholeNumbers
+        {
+            get { return m_WholeNumbers; }
+            set
+            {
+                if (m_WholeNumbers == value)
+                    return;
+                m_WholeNumbers = value;
+                Set(m_Value);
+            }
+        }
+
+        public virtual float value
+        {
+            get { return m_WholeNumbers ? (float)Math.Round(m_Value) : m_Value; }
+            set { Set(value); }
+        }
+
+        public SliderEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
+
+        private float ClampValue(float input)
+        {
+            // Mathf.Clamp(input, minValue, maxValue): the min wins when min > max.
+            float newValue = input;
+            if (newValue < m_MinValue)
+                newValue = m_MinValue;
+            else if (newValue > m_MaxValue)
+                newValue = m_MaxValue;
+            if (m_WholeNumbers)
+                newValue = (float)Math.Round(newValue);
+            return newValue;
+        }
+
+        private void Set(float input)
+        {
+            float newValue = ClampValue(input);
+            if (m_Value == newValue)
+                return;
+            m_Value = newValue;
+            m_OnValueChanged.Invoke(newValue);
+        }
+    }
+}
