@@ -14,6 +14,8 @@ using Sfs2X.StandIn;
 
 namespace Host
 {
+    using Player = UnityStandIn.Player;
+
     public static class App
     {
         // ---- settings ------------------------------------------------------------------------
@@ -130,7 +132,7 @@ namespace Host
                 foreach (var go in ActiveTree(root))
                 {
                     var alert = go.GetComponent<AlertView>();
-                    if (alert != null && alert.TxtMessage != null)
+                    if (alert != null && alert.TxtMessage != null && !string.IsNullOrEmpty(alert.TxtMessage.text))
                         Report(live, alert, "alert", alert.TxtMessage.text);
                     var info = go.GetComponent<InfoMsg>();
                     if (info != null && info.TxtMsg != null && info.TxtMsg.gameObject.activeInHierarchy &&

@@ -5,6 +5,8 @@ using UnityStandIn;
 
 namespace Host
 {
+    using Player = UnityStandIn.Player;
+
     public static class Clips
     {
         public static void Register()

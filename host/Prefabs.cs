@@ -12,9 +12,11 @@ using static Host.B;
 
 namespace Host
 {
+    using Player = UnityStandIn.Player;
+
     public static class Prefabs
     {
-        static void P(string name, Func<GameObject> build) => Player.RegisterPrefab("prefabs/" + name, build);
+        static void P(string name, Func<GameObject> build) => Player.RegisterPrefab("prefabs/" + name, Prefab(build));
 
         /// A prefab root: a UI object (RectTransform) with these components.
         static GameObject Root(string name, params Type[] comps) => Ui(Go(name, comps));
@@ -41,7 +43,7 @@ namespace Host
                 var r = RootOf<GameResult>("Panel-game-result");
                 r.BtnCutJoker = Btn(r.gameObject, "BtnCutJoker");
                 r.parentView = Kid(r.gameObject, "parentView");
-                r.childView = Off(Kid(r.gameObject, "childView", typeof(Image), T("ResultCell"))); // row template
+                r.childView = Off(Kid(r.gameObject, "childView", typeof(Image), typeof(ResultCell))); // row template
                 return r.gameObject;
             });
             P("Panel-poolgame-score-board", () =>
@@ -61,7 +63,7 @@ namespace Host
                 return d.gameObject;
             });
             P("Panel-game-info", () => Root("Panel-game-info", typeof(GameInfo)));
-            P("Panel-report-a-problem", () => Root("Panel-report-a-problem", T("ReportAProblem")));
+            P("Panel-report-a-problem", () => Root("Panel-report-a-problem", typeof(ReportAProblem)));
             P("Image-Card", () =>
             {
                 var card = CardView(null, "Image-Card");
@@ -127,7 +129,6 @@ namespace Host
             card.BtnCard = Btn(go, "BtnCard");
             card.BtnCardUp = Btn(go, "BtnCardUp");
             card.ImgGlow = Add<Image>(go, "ImgGlow", typeof(Animator));
-            Each<Image>(card, go, (p, n) => Add<Image>(p, n)); // imgCard, ImgButtonContainer, ImgCutJoker1/2, ImgLoader
             return card;
         }
 
@@ -173,7 +174,6 @@ namespace Host
             deck.BtnClosedDeck = Btn(deck.gameObject, "BtnClosedDeck");
             deck.BtnOpenDeck = Btn(deck.gameObject, "BtnOpenDeck");
             deck.BtnDiscardedCards = Btn(deck.gameObject, "BtnDiscardedCards");
-            Each<Image>(deck, deck.gameObject, (p, n) => Add<Image>(p, n));
 
             cards.NewGroupObj = Add<ColliderCell>(cards.gameObject, "NewGroupObj");
             cards.FinishSlotObj = Add<ColliderCell>(cards.gameObject, "FinishSlotObj");
@@ -186,7 +186,7 @@ namespace Host
             return g;
         }
 
-        /// A seat: its Animator beside it, its own images, texts, bubble, gift animation and timer (two timers, each with a Text).
+        /// A seat: its Animator beside it, its own images, texts, bubble, gift animation, timer ring and two timer texts.
         static global::Player Seat(GameObject parent, string name, Card cutCard)
         {
             var p = Add<global::Player>(parent, name, typeof(Animator));
@@ -194,18 +194,15 @@ namespace Host
             p.Animator = go.GetComponent<Animator>();
             p.CutForSeatCard = cutCard;
             p.SpriteR_Avatar_Color = p.TxtM_UserName_Color = p.ImgTimerCircle_Color = p.ImgDealerIcon_Color = Color.white;
-            Each<Image>(p, go, (q, n) => Add<Image>(q, n));
-            Each<Text>(p, go, (q, n) => Add<Text>(q, n));
+            // the timer texts beside the timer ring: EndTurn hides timeView, then writes both texts (found only when active)
             p.timeView = Kid(go, "timeView");
-            p.actualTime = Kid(p.timeView, "actualTime");
+            p.actualTime = Kid(go, "actualTime");
             Label(p.actualTime);
-            p.extraTime = Kid(p.timeView, "extraTime");
+            p.extraTime = Kid(go, "extraTime");
             Label(p.extraTime);
             p.TxtBuble = Add<TextBuble>(go, "TxtBuble");
-            p.TxtBuble.TxtMsg = Add<Text>(p.TxtBuble.gameObject, "TxtMsg");
             p.BtnViewProfile = Btn(go, "BtnViewProfile");
             p.giftMoveAnim = Add<GiftMoveAnim>(go, "giftMoveAnim");
-            p.giftMoveAnim.ImgCard_For_Anim = Add<Image>(p.giftMoveAnim.gameObject, "ImgCard_For_Anim");
             return p;
         }
     }

@@ -9,6 +9,8 @@ using static Host.B;
 
 namespace Host
 {
+    using Player = UnityStandIn.Player;
+
     public static class Scenes
     {
         public static void Register()
@@ -35,14 +37,12 @@ namespace Host
             signal.ArrGameServerConnectionSprite = new System.Collections.Generic.List<Sprite>
                 { Sprite("images/signal/server-off"), Sprite("images/signal/server-on") };
 
-            var soundGo = Go("KpSoundManager");
-            Each<AudioSource>(soundGo.AddComponent<KpSoundManager>(), soundGo, (p, n) => Add<AudioSource>(p, n)); // all eleven
+            Go("KpSoundManager", typeof(KpSoundManager));
 
             var chatGo = Go("KpChatAndGiftManager");
             var chat = chatGo.AddComponent<KpChatAndGiftManager>();
             chat.canvas = Kid(chatGo, "canvas", typeof(Canvas));
             chat.loading = LoadingPanel(chat.canvas, "loading");
-            chat.audioSource = Add<AudioSource>(chatGo, "audioSource");
 
             Go("KpLocationManager", typeof(KpLocationManager));
 
@@ -52,7 +52,7 @@ namespace Host
             fb.TxtDescription = Add<Text>(fb.SplashNotificationAlert, "TxtDescription");
             fb.BtnOk = Btn(fb.SplashNotificationAlert, "BtnOk", "Ok");
 
-            Go("KpAppVersionUpdateManager", T("KpAppVersionUpdateManager"));
+            Go("KpAppVersionUpdateManager", typeof(KpAppVersionUpdateManager));
         }
 
         /// A loader panel as Panel-Loading-bg holds it: an Image on the root (read in Start), ImageLoading, TextMessage; hidden.
@@ -88,31 +88,32 @@ namespace Host
             var root = Go("Dashboard_Mobile", typeof(Canvas));
             var d = root.AddComponent<Dashboard_Mobile>();
 
-            // tabs and filters: toggles in their groups, each with its label
+            // tabs and filters, each with its label, in their groups; the toggles sit beside the group objects (code hides the
+            // groups and still reads the toggles' labels, which GetComponentInChildren finds only on active objects)
             var sel = d.gameSelectionContainerObj = Add<GameSelectionContainer>(root, "gameSelectionContainerObj");
             var g = sel.gameObject;
             sel.selectedCashOrPracticeOrTournament = "Cash";
             sel.cashPracticeTournamentContainerObj = Kid(g, "cashPracticeTournamentContainerObj", typeof(ToggleGroup));
             var tabs = sel.cashPracticeTournamentContainerObj.GetComponent<ToggleGroup>();
-            sel.toggleCash = Tgl(tabs.gameObject, "toggleCash", "Cash", true, tabs);
-            sel.toggleBlind = Tgl(tabs.gameObject, "toggleBlind", "Blind", false, tabs);
-            sel.togglePractice = Tgl(tabs.gameObject, "togglePractice", "Practice", false, tabs);
-            sel.toggleTournament = Tgl(tabs.gameObject, "toggleTournament", "Tournament", false, tabs);
+            sel.toggleCash = Tgl(g, "toggleCash", "Cash", true, tabs);
+            sel.toggleBlind = Tgl(g, "toggleBlind", "Blind", false, tabs);
+            sel.togglePractice = Tgl(g, "togglePractice", "Practice", false, tabs);
+            sel.toggleTournament = Tgl(g, "toggleTournament", "Tournament", false, tabs);
             var kinds = Add<ToggleGroup>(g, "toggleGroupGameType");
-            sel.togglePoint = Tgl(kinds.gameObject, "togglePoint", "Points", true, kinds);
-            sel.togglePool = Tgl(kinds.gameObject, "togglePool", "Pool", false, kinds);
-            sel.toggleDeal = Tgl(kinds.gameObject, "toggleDeal", "Deals", false, kinds);
+            sel.togglePoint = Tgl(g, "togglePoint", "Points", true, kinds);
+            sel.togglePool = Tgl(g, "togglePool", "Pool", false, kinds);
+            sel.toggleDeal = Tgl(g, "toggleDeal", "Deals", false, kinds);
             var players = sel.toggleGroupPlayers = Add<ToggleGroup>(g, "toggleGroupPlayers");
-            sel.togglePlayer2 = Tgl(players.gameObject, "togglePlayer2", "2", false, players);
-            sel.togglePlayer4 = Tgl(players.gameObject, "togglePlayer4", "4", false, players);
-            sel.togglePlayer6 = Tgl(players.gameObject, "togglePlayer6", "6", false, players);
+            sel.togglePlayer2 = Tgl(g, "togglePlayer2", "2", false, players);
+            sel.togglePlayer4 = Tgl(g, "togglePlayer4", "4", false, players);
+            sel.togglePlayer6 = Tgl(g, "togglePlayer6", "6", false, players);
             var pools = sel.toggleGroupPoolGame = Add<ToggleGroup>(g, "toggleGroupPoolGame");
-            sel.togglePool101 = Tgl(pools.gameObject, "togglePool101", "101", false, pools);
-            sel.togglePool201 = Tgl(pools.gameObject, "togglePool201", "201", false, pools);
+            sel.togglePool101 = Tgl(g, "togglePool101", "101", false, pools);
+            sel.togglePool201 = Tgl(g, "togglePool201", "201", false, pools);
             var deals = sel.toggleGroupDealGame = Add<ToggleGroup>(g, "toggleGroupDealGame");
-            sel.toggleDeal2 = Tgl(deals.gameObject, "toggleDeal2", "2", false, deals);
-            sel.toggleDeal4 = Tgl(deals.gameObject, "toggleDeal4", "4", false, deals);
-            sel.toggleDeal6 = Tgl(deals.gameObject, "toggleDeal6", "6", false, deals);
+            sel.toggleDeal2 = Tgl(g, "toggleDeal2", "2", false, deals);
+            sel.toggleDeal4 = Tgl(g, "toggleDeal4", "4", false, deals);
+            sel.toggleDeal6 = Tgl(g, "toggleDeal6", "6", false, deals);
             sel.btnClearFilters = Btn(g, "btnClearFilters", "Clear");
 
             d.menuContainerObj = Off(Add<MenuContainer>(root, "menuContainerObj"));
@@ -127,7 +128,7 @@ namespace Host
             var slider = list.sliderGameList = Add<SliderGameList>(list.gameObject, "sliderGameList");
             slider.valueObject = Off(Kid(slider.gameObject, "valueObject"));
             Label(slider.valueObject);
-            slider.NoAvailableGames = Off(Kid(slider.gameObject, "NoAvailableGames"));
+            slider.NoAvailableGames = Kid(slider.gameObject, "NoAvailableGames"); // active: Start writes its Text
             Label(slider.NoAvailableGames);
 
             // tournaments: hidden until the Tournament tab; the header's tab template is a Toggle with a Text

@@ -81,6 +81,8 @@ namespace UnityEngine
             FloatParseHandling = FloatParseHandling.Decimal,
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             MissingMemberHandling = MissingMemberHandling.Ignore,
+            NullValueHandling = NullValueHandling.Ignore,
+            DateParseHandling = DateParseHandling.None,
             ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
             Culture = CultureInfo.InvariantCulture,
         };

@@ -18,7 +18,8 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (path == null) return null;
-            GameObject prefab = LoadPrefab(path);
+            bool wantsPrefab = systemTypeInstance.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(systemTypeInstance);
+            GameObject prefab = LoadPrefab(path, wantsPrefab);
             if ((object)prefab != null)
             {
                 if (systemTypeInstance.IsAssignableFrom(typeof(GameObject))) return prefab;
@@ -48,12 +49,16 @@ namespace UnityEngine
             return null;
         }
 
-        static GameObject LoadPrefab(string path)
+        static GameObject LoadPrefab(string path, bool logMissing)
         {
             Object cached;
             if (s_Cache.TryGetValue("prefab:" + path, out cached) && cached.IsAlive) return (GameObject)cached;
             Func<GameObject> build;
-            if (!Builders.TryGetValue(path, out build)) return null;
+            if (!Builders.TryGetValue(path, out build))
+            {
+                if (logMissing) UnityStandIn.Player.Log("debug", "Resources.Load: no prefab registered at " + path);
+                return null;
+            }
             GameObject root = null;
             bool wasAsset = Engine.BuildingAsset;
             Engine.BuildingAsset = true;

@@ -68,7 +68,9 @@ namespace UnityEngine
                     }
                     else if (typeof(Component).IsAssignableFrom(ft))
                     {
-                        Component found = FindInTrees(roots, ft);
+                        // Unity's and the libraries' components (Button, Text, Animator, TableView...): each field its own child;
+                        // a project script: the instance already in the tree that this component does not hold yet.
+                        Component found = ft.Assembly == typeof(Wiring).Assembly ? null : FindInTrees(roots, ft, c);
                         if ((object)found == null && !ft.IsAbstract)
                         {
                             GameObject child = new GameObject(f.Name);
@@ -87,15 +89,22 @@ namespace UnityEngine
             }
         }
 
-        static Component FindInTrees(List<GameObject> roots, Type type)
+        static Component FindInTrees(List<GameObject> roots, Type type, Component holder)
         {
+            HashSet<object> held = new HashSet<object>();
+            foreach (FieldInfo f in SerializedFields(holder.GetType()))
+            {
+                object v = f.GetValue(holder);
+                if (v is Component) held.Add(v);
+            }
+            held.Add(holder);
             foreach (GameObject r in roots)
             {
                 List<GameObject> objects = new List<GameObject>();
                 Engine.AddTree(r, objects);
                 foreach (GameObject go in objects)
                     foreach (Component c in go.m_Components)
-                        if (type.IsInstanceOfType(c) && !c.m_Destroyed) return c;
+                        if (type.IsInstanceOfType(c) && !c.m_Destroyed && !held.Contains(c)) return c;
             }
             return null;
         }

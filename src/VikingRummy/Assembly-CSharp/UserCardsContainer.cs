@@ -130,6 +130,7 @@ public class UserCardsContainer : BaseGame
         CardGroupContainer group = Instantiate(CardGroupTemplate);
         group.transform.SetParent(CardGroupsParent.transform, false);
         group.transform.localScale = new Vector3(1, 1, 1);
+        group.name = "CardGroup" + (GetCardGroups().Count);
         group.gameObject.SetActive(true);
         return group;
     }
@@ -166,9 +167,11 @@ public class UserCardsContainer : BaseGame
 
     public void ValidateAllCardGroups()
     {
-        foreach (CardGroupContainer group in GetCardGroups())
+        List<CardGroupContainer> groups = GetCardGroups();
+        for (int i = 0; i < groups.Count; i++)
         {
-            group.Validate();
+            groups[i].name = "CardGroup" + i;
+            groups[i].Validate();
         }
     }
 

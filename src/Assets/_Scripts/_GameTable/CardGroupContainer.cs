@@ -24,6 +24,10 @@ public class CardGroupContainer : MonoBehaviour
     public void Insert_Card(Card card, int index)
     {
         gameObject.SetActive(true);
+        if (card.cardModel != null && card.cardModel.suit != null)
+        {
+            card.name = card.cardModel.suit + "_" + card.cardModel.rank;
+        }
         card.transform.SetParent(CardsHolder.transform, false);
         card.transform.localScale = new Vector3(1, 1, 1);
         card.transform.position = new Vector3(card.transform.position.x, card.transform.position.y, 0);
