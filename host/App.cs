@@ -179,7 +179,7 @@ namespace Host
         // ---- commands --------------------------------------------------------------------------
         public const string Help =
             "commands: wait <seconds> | show [path] | click <path> | type <path> <text> | toggle <path> on|off | " +
-            "key <KeyCode> | drag <path> <target path> | push <CMD> <file> | kick | quit";
+            "key <KeyCode> | drag <path> <target path> | push <CMD> <file> | kick [reason] | lag <ms> | quit";
 
         /// Runs one command line; returns everything printed meanwhile (logged events, alerts, the command's answer).
         public static string Execute(string line)
@@ -239,8 +239,12 @@ namespace Host
                     return;
                 }
                 case "kick":
-                    GameServer.Kick();
+                    GameServer.Kick(rest.Length == 0 ? "kick" : rest);
                     Frames(2);
+                    return;
+                case "lag":
+                    if (!int.TryParse(rest, out var lag) || lag < 0) { Print("usage: lag <milliseconds>"); return; }
+                    GameServer.Lag = lag;
                     return;
                 case "quit":
                 case "exit":
@@ -257,7 +261,7 @@ namespace Host
 
         // ---- paths -----------------------------------------------------------------------------
         /// A path is object names from a root, '/'-separated; the first segment names a root.
-        /// Among same-named siblings the active one wins.
+        /// Among same-named siblings the active one wins; "name#k" picks the k-th (from 0) active one of that name.
         public static GameObject Find(string path)
         {
             if (string.IsNullOrWhiteSpace(path)) return null;
@@ -269,7 +273,11 @@ namespace Host
                 var t = cur.transform;
                 var kids = new List<GameObject>();
                 for (int k = 0; k < t.childCount; k++) kids.Add(t.GetChild(k).gameObject);
-                cur = Pick(kids.Where(g => g != null && g.name == parts[i]));
+                var hash = parts[i].LastIndexOf('#');
+                if (hash > 0 && int.TryParse(parts[i].Substring(hash + 1), out var nth))
+                    cur = kids.Where(g => g != null && g.activeSelf && g.name == parts[i].Substring(0, hash)).Skip(nth).FirstOrDefault();
+                else
+                    cur = Pick(kids.Where(g => g != null && g.name == parts[i]));
             }
             return cur;
         }
@@ -329,15 +337,18 @@ namespace Host
             var text = go.GetComponent<Text>();
             if (text != null && !string.IsNullOrEmpty(text.text)) sb.Append(" \"" + OneLine(text.text) + "\"");
             var input = go.GetComponent<InputField>();
-            if (input != null) sb.Append(" [input \"" + OneLine(input.text) + "\"]");
+            if (input != null) sb.Append(" [input \"" + OneLine(input.text) + "\"" +
+                                         (input.contentType == InputField.ContentType.Password ? " password" : "") + "]");
             var toggle = go.GetComponent<Toggle>();
             if (toggle != null) sb.Append(toggle.isOn ? " [on]" : " [off]");
             var button = go.GetComponent<Button>();
-            if (button != null) sb.Append(button.interactable ? " [button]" : " [button disabled]");
+            if (button != null) sb.Append(button.interactable && button.enabled ? " [button]" : " [button disabled]");
             var slider = go.GetComponent<Slider>();
             if (slider != null) sb.Append(" [slider " + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + "]");
             var image = go.GetComponent<Image>();
             if (image != null && image.sprite != null) sb.Append(" <" + image.sprite.name + ">");
+            var snap = go.GetComponent<UnityEngine.UI.Extensions.HorizontalScrollSnap>();
+            if (snap != null) sb.Append(" [page " + (snap.CurrentPage + 1) + "]");
             var web = go.GetComponent<UniWebView>();
             if (web != null && !string.IsNullOrEmpty(web.Url)) sb.Append(" {web " + web.Url + (web.Visible ? "" : " hidden") + "}");
             return sb.ToString();

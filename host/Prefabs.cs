@@ -67,7 +67,8 @@ namespace Host
             P("Image-Card", () =>
             {
                 var card = CardView(null, "Image-Card");
-                card.gameObject.AddComponent<DragAndDropItem>();
+                var item = card.gameObject.AddComponent<DragAndDropItem>();
+                item.draggedItem = item; // set again when a drag begins; no other item in the asset
                 return card.gameObject;
             });
 
@@ -143,6 +144,7 @@ namespace Host
             gp.InfoMsgObj = Add<InfoMsg>(g, "InfoMsgObj");
             var stats = gp.buttonStats = Add<ButtonStats>(g, "buttonStats");
             stats.DropPopupBox = Off(Kid(stats.gameObject, "DropPopupBox"));
+            stats.BtnDropPopup = Btn(stats.DropPopupBox, "BtnDropPopup", "Drop"); // the popup's confirm
 
             // six seats
             var pc = gp.PlayerContainerObj = Add<PlayerContainer>(g, "PlayerContainerObj");
@@ -156,9 +158,11 @@ namespace Host
                 var cutCard = CardView(cut.gameObject, "CutForSeatCard" + i);
                 cut.CutForSeatCards.Add(cutCard);
                 pc.PlayerList.Add(Seat(pc.gameObject, "Player" + i, cutCard));
+                pc.PlayerList[i].transform.localPosition = SeatPositions[i]; // me at the bottom, the others around the table
             }
-            pc.ArrGiftGifImage = Enumerable.Range(0, 6).Select(i => Add<UniGifImage>(pc.gameObject, "GiftGifImage" + i)).ToArray();
-            pc.ArrGiftImage = Enumerable.Range(0, 6).Select(i => Add<Image>(pc.gameObject, "GiftImage" + i)).ToArray();
+            // the gift images show only while a gift flies or plays (PlayerContainer.SetGiftAnim)
+            pc.ArrGiftGifImage = Enumerable.Range(0, 6).Select(i => Off(Add<UniGifImage>(pc.gameObject, "GiftGifImage" + i))).ToArray();
+            pc.ArrGiftImage = Enumerable.Range(0, 6).Select(i => Off(Add<Image>(pc.gameObject, "GiftImage" + i))).ToArray();
 
             // the deck: one GameObject with its Animator and the three animation scripts its clip events call
             var deck = cards.DeckCardsContainerObj = Add<DeckCardsContainer>(cards.gameObject, "DeckCardsContainerObj",
@@ -174,17 +178,29 @@ namespace Host
             deck.BtnClosedDeck = Btn(deck.gameObject, "BtnClosedDeck");
             deck.BtnOpenDeck = Btn(deck.gameObject, "BtnOpenDeck");
             deck.BtnDiscardedCards = Btn(deck.gameObject, "BtnDiscardedCards");
+            deck.ImgOpenCardHint = Add<Image>(deck.gameObject, "ImgOpenCardHint"); // its label: "OPEN DECK" / "BLIND DECK"
+            Label(deck.ImgOpenCardHint.gameObject);
 
             cards.NewGroupObj = Add<ColliderCell>(cards.gameObject, "NewGroupObj");
             cards.FinishSlotObj = Add<ColliderCell>(cards.gameObject, "FinishSlotObj");
             cards.DiscardSlotObj = Add<ColliderCell>(cards.gameObject, "DiscardSlotObj");
             cards.gameObjectMeldCard = Off(Kid(cards.gameObject, "gameObjectMeldCard"));
+            cards.tvMeldCardMessage = Add<Text>(cards.gameObjectMeldCard, "tvMeldCardMessage"); // the meld panel's message and button
+            cards.BtnSendMeldCards = Btn(cards.gameObjectMeldCard, "BtnSendMeldCards", "Declare");
+            // the hand, and on it the drop area of the cards dragged in it (DragAndDropItem finds it among the card's parents)
+            cards.UserCardsContainerObj = Add<UserCardsContainer>(cards.gameObject, "UserCardsContainerObj", typeof(DragAndDropCell));
 
             gp.chatBox = Off(Add<ChatBox>(g, "chatBox"));
             gp.giftBox = Off(Add<GiftBox>(g, "giftBox"));
             gp.userProfileView = Off(Add<UserProfileView>(g, "userProfileView"));
             return g;
         }
+
+        static readonly Vector3[] SeatPositions =
+        {
+            new Vector3(0, -260, 0), new Vector3(-520, -80, 0), new Vector3(-520, 160, 0),
+            new Vector3(0, 260, 0), new Vector3(520, 160, 0), new Vector3(520, -80, 0),
+        };
 
         /// A seat: its Animator beside it, its own images, texts, bubble, gift animation, timer ring and two timer texts.
         static global::Player Seat(GameObject parent, string name, Card cutCard)
@@ -200,9 +216,9 @@ namespace Host
             Label(p.actualTime);
             p.extraTime = Kid(go, "extraTime");
             Label(p.extraTime);
-            p.TxtBuble = Add<TextBuble>(go, "TxtBuble");
+            p.TxtBuble = Off(Add<TextBuble>(go, "TxtBuble")); // shown 3 s for a chat message
             p.BtnViewProfile = Btn(go, "BtnViewProfile");
-            p.giftMoveAnim = Add<GiftMoveAnim>(go, "giftMoveAnim");
+            p.giftMoveAnim = Off(Add<GiftMoveAnim>(go, "giftMoveAnim")); // shown while a gift flies
             return p;
         }
     }

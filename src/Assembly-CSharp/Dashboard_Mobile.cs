@@ -246,6 +246,7 @@ public class Dashboard_Mobile : BaseDashboard {
 						else
 						{
 							var errorMsg = obj.message;
+							alertView.gameObject.SetActive(true);
 							alertView.Show("Ok", errorMsg, () => alertView.Hide());
 						}
 

@@ -150,6 +150,7 @@ public class Dashboard_Web : BaseDashboard {
             KpSoundManager.Instance.Play_AS_Click();
             GameObject pObj = KpCommon_Mono_Functions.LoadPrefab("MyGameContainer");
             MyJoinedGame = Instantiate(pObj).GetComponent<MyJoinedGame>();
+            MyJoinedGame.PlayButtonCallback = MyJoinedGameList_PlayButtonCallback;
             MyJoinedGame.transform.SetParent(DashboardPanel.transform);
             MyJoinedGame.transform.localScale = new Vector3(1,1,1);
             var t = MyJoinedGame.transform.GetComponent<RectTransform>();
@@ -729,6 +730,8 @@ public class Dashboard_Web : BaseDashboard {
         List_Points_Rummy_13_Card = responseParser.Get_PointsRummy_13Cards_GameList(pGameList);
         List_Pool_101_Rummy = responseParser.Get_Pool_101_GameList(pGameList);
         List_Pool_201_Rummy = responseParser.Get_Pool_201_GameList(pGameList);
+        List_Deal_2_Rummy = responseParser.Get_Deal_2_GameList(pGameList, 0);
+        List_Deal_6_Rummy = responseParser.Get_Deal_6_GameList(pGameList, 0);
 
         RefreshGameList ();
         

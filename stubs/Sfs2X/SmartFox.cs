@@ -92,7 +92,7 @@ namespace Sfs2X
             {
                 nextPingTime = UnityEngine.Time.time + lagInterval;
                 Dictionary<string, object> args = new Dictionary<string, object>();
-                args["lagValue"] = 0;   // in-process round trip
+                args["lagValue"] = GameServer.Lag;   // in-process round trip: 0 unless the host sets a lag
                 Enqueue(SFSEvent.PING_PONG, args);
             }
 

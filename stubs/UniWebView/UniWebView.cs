@@ -1,5 +1,5 @@
 // Stand-in for UniWebView (a browser; plain stand-in, nothing drawn, nothing fetched): records the URL it loads
-// (Url, logged as "web <url>"), whether it is shown (Visible) and its frame, and raises OnPageFinished(200) on the next frame.
+// (Url, logged as "web <url>"), whether it is shown (Visible) and its frame, and raises OnPageFinished(200) on the second frame after Load.
 using UnityEngine;
 
 public class UniWebView : MonoBehaviour
@@ -53,9 +53,12 @@ public class UniWebView : MonoBehaviour
     {
         Url = url;
         UnityStandIn.Player.Log("web", url);
+        // a page takes a moment: it finishes on the second frame after Load (after the view's own Start ran)
+        int frames = 0;
         System.Action finish = null;
         finish = () =>
         {
+            if (++frames < 2) return;
             UnityStandIn.Player.Tick -= finish;
             if (this == null || Url != url) return;
             if (OnPageFinished != null) OnPageFinished(this, 200, url);

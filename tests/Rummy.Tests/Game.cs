@@ -15,12 +15,19 @@ namespace Rummy.Tests
     public sealed class Game : IDisposable
     {
         public readonly string ServerData = Temp("server");
-        public readonly string Prefs = Temp("prefs");
+        public readonly string Prefs;
         public string Output = "";
+        readonly bool ownPrefs;
 
         /// Starts the program (Splash) with the host's settings given as "--name=value".
-        public Game(params string[] settings)
+        public Game(params string[] settings) : this(null, settings) { }
+
+        /// Starts the program with the persistent-data folder prefs (null: a fresh one, deleted at the end); e.g. another
+        /// game's Prefs for a next start on the same device.
+        public Game(string prefs, string[] settings)
         {
+            ownPrefs = prefs == null;
+            Prefs = prefs ?? Temp("prefs");
             UnityStandIn.Player.Reset();
             GameServer.Reset();
             foreach (var f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "server")))
@@ -80,7 +87,7 @@ namespace Rummy.Tests
         {
             UnityStandIn.Player.Reset();
             GameServer.Reset();
-            try { Directory.Delete(ServerData, true); Directory.Delete(Prefs, true); } catch (IOException) { }
+            try { Directory.Delete(ServerData, true); if (ownPrefs) Directory.Delete(Prefs, true); } catch (IOException) { }
         }
     }
 }

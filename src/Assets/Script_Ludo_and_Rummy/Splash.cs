@@ -134,7 +134,7 @@ public class Splash : KpBaseMono
 
     private void GotoLogin()
     {
-        if (KpCommon_Functions.GetDeviceType().Equals("UNITY_IOS") || KpCommon_Functions.GetDeviceType().Equals("UNITY_ANDROID") || KpCommon_Functions.GetDeviceType().Equals("UNITY_STANDALONE_WIN"))
+        if (KpCommon_Functions.GetDeviceType().Equals("UNITY_IOS") || KpCommon_Functions.GetDeviceType().Equals("UNITY_ANDROID") || KpCommon_Functions.GetDeviceType().Equals("UNITY_STANDALONE_WIN") || KpCommon_Functions.GetDeviceType().Equals("UNITY_STANDALONE_OSX"))
         {
             KpSceneLoader lKpSceneLoader = new KpSceneLoader();
             lKpSceneLoader.GotoScene_Sync(KpSceneLoader.LoginSignUp, Kp_SCENE_LOAD_MODE.LoadSceneSingle);

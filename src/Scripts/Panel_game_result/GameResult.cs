@@ -61,7 +61,6 @@ public class GameResult : BaseGame
         });
 
         message = "Get Ready - Next Game will start in";
-        TxtWaitingTime.text = "";
 
     }
 

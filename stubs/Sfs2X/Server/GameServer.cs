@@ -42,15 +42,24 @@ namespace Sfs2X.StandIn
                 foreach (string packet in packets) Reply(client, cmd, packet, subtype);
         }
 
+        // The round trip PING_PONG reports (ms); the in-process one is 0. Host-facing: a slower network.
+        public static int Lag;
+
         // CONNECTION_LOST with reason "kick" to every connected client that listens; they are disconnected.
         public static void Kick()
+        {
+            Kick("kick");
+        }
+
+        // CONNECTION_LOST with this reason (SmartFox's "idle", "kick", "ban", "unknown"...) to every connected client that listens.
+        public static void Kick(string reason)
         {
             foreach (SmartFox client in Listening())
             {
                 client.Drop();
                 clients.Remove(client);
                 Dictionary<string, object> args = new Dictionary<string, object>();
-                args["reason"] = "kick";
+                args["reason"] = reason;
                 client.Enqueue(SFSEvent.CONNECTION_LOST, args);
             }
         }
@@ -60,6 +69,7 @@ namespace Sfs2X.StandIn
             foreach (SmartFox client in clients) client.Forget();
             clients.Clear();
             SentLog.Clear();
+            Lag = 0;
         }
 
         // ---- called by SmartFox ----

@@ -1,11 +1,13 @@
 // Stand-in for Unity's UnityEngine.UI Slider (plain, nothing drawn): value kept between minValue and maxValue (rounded
-// when wholeNumbers), onValueChanged raised when the value changes (also when a new min/max moves it).
+// when wholeNumbers), onValueChanged raised when the value changes (also when a new min/max moves it); a drag moves the
+// value to the pointer's place along the slider's width.
 using System;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         [Serializable]
         public class SliderEvent : UnityEvent<float>
@@ -86,6 +88,20 @@ namespace UnityEngine.UI
             if (m_WholeNumbers)
                 newValue = (float)Math.Round(newValue);
             return newValue;
+        }
+
+        // As Unity's UpdateDrag, left to right over the slider's own rectangle (nothing projected: the pointer's position
+        // is taken in the slider's world space).
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (!isActiveAndEnabled || !IsInteractable())
+                return;
+            RectTransform rt = transform as RectTransform;
+            if ((object)rt == null || rt.rect.width <= 0f)
+                return;
+            float t = (eventData.position.x - (rt.position.x + rt.rect.x)) / rt.rect.width;
+            t = t < 0f ? 0f : (t > 1f ? 1f : t);
+            Set(m_MinValue + t * (m_MaxValue - m_MinValue));
         }
 
         private void Set(float input)

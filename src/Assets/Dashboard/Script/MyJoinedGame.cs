@@ -14,6 +14,7 @@ public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
     public Text tvEmptyGame;
 
     public Dashboard_Mobile dashboard_MobileObj;
+    public Action<AlreadyJoinedGameResponse.AlreadyJoinedGameBean> PlayButtonCallback;
 
     private List<AlreadyJoinedGameResponse.AlreadyJoinedGameBean> joinedGameList;
 
@@ -77,6 +78,11 @@ public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
         {
             KpGlobalData.SetGlobalData(rowModel.userGameToken, rowModel.tableId, null, rowModel.responsePacket.gameType);
             Hide(true);
+            if (PlayButtonCallback != null)
+            {
+                PlayButtonCallback(rowModel);
+                return;
+            }
             dashboard_MobileObj.ReJoinGame(rowModel);
         });
         return cell;

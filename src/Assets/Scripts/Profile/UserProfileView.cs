@@ -36,6 +36,7 @@ public class UserProfileView : BaseGame
 			Hide(false);
 			GamePlayObj.chatBox.SenderId = SenderId;
 			GamePlayObj.chatBox.ReceiverId = ReceiverId;
+			GamePlayObj.chatBox.gameObject.SetActive(true);
 		});
 
 		BtnClose.onClick.AddListener(() => {

@@ -110,6 +110,7 @@ public class ButtonStats : BaseGame
                         GamePlayObj.chatBox.SenderId = GamePlayObj.PlayerContainerObj.Get_Self_Player().recordId;
                         GamePlayObj.chatBox.ReceiverId = "";
                         GamePlayObj.giftBox.gameObject.SetActive(false);
+                        GamePlayObj.chatBox.gameObject.SetActive(true);
                         isClick = false;
                     }
                 }
@@ -128,6 +129,7 @@ public class ButtonStats : BaseGame
                     if (arg)
                     {
                         GamePlayObj.chatBox.gameObject.SetActive(false);
+                        GamePlayObj.giftBox.SenderId = GamePlayObj.PlayerContainerObj.Get_Self_Player().recordId;
                         GamePlayObj.giftBox.gameObject.SetActive(true);
                         isClick = false;
                     }

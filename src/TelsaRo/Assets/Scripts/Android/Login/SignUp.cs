@@ -142,8 +142,6 @@ public class SignUp : KpBaseMono
         using (UnityWebRequest request = UnityWebRequest.Post(url, form))
         {
             yield return request.SendWebRequest();
-            var str = SimpleJSON.JSON.Parse(request.downloadHandler.text) as SimpleJSON.JSONObject;
-            Status = str["status"].Value;
             if (request.isHttpError || request.isNetworkError)
             {
                 AlertView alertView = KpCommon_Mono_Functions.CreateAlert(canvas.transform);
@@ -153,6 +151,8 @@ public class SignUp : KpBaseMono
             }
             else
             {
+                var str = SimpleJSON.JSON.Parse(request.downloadHandler.text) as SimpleJSON.JSONObject;
+                Status = str["status"].Value;
                 AlertView alertView = KpCommon_Mono_Functions.CreateAlert(canvas.transform);
                 alertView.Show(str["message"].Value, () => {
                     alertView.Hide();
