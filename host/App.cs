@@ -94,8 +94,8 @@ namespace Host
             Directory.CreateDirectory(prefs);
             Player.PersistentDataPath = prefs;
             Player.LocationEnabled = On(Get("location", "off"));
-            Player.Latitude = ParseFloat(Get("latitude"), Player.Latitude);
-            Player.Longitude = ParseFloat(Get("longitude"), Player.Longitude);
+            Player.Latitude = ParseFloat(Get("latitude"), 0f);
+            Player.Longitude = ParseFloat(Get("longitude"), 0f);
             Facebook.Unity.StandInAccount.Profile = Get("facebook-profile");
             Verbose = On(Get("verbose", "off"));
         }

@@ -68,7 +68,10 @@ namespace Host
             {
                 var card = CardView(null, "Image-Card");
                 var item = card.gameObject.AddComponent<DragAndDropItem>();
-                item.draggedItem = item; // set again when a drag begins; no other item in the asset
+                // set when a drag begins, empty in the asset: the dragged item, its icon and its cell (inactive placeholders)
+                item.draggedItem = item;
+                item.icon = Off(Kid(card.gameObject, "icon"));
+                item.sourceCell = Off(Add<DragAndDropCell>(card.gameObject, "sourceCell"));
                 return card.gameObject;
             });
 
@@ -129,7 +132,8 @@ namespace Host
             go.tag = "CARD_NOT_SELECTED";
             card.BtnCard = Btn(go, "BtnCard");
             card.BtnCardUp = Btn(go, "BtnCardUp");
-            card.ImgGlow = Add<Image>(go, "ImgGlow", typeof(Animator));
+            card.ImgGlow = Off(Add<Image>(go, "ImgGlow", typeof(Animator))); // shown while it glows
+            card.ImgLoader = Off(Add<Image>(go, "ImgLoader"));
             return card;
         }
 
@@ -178,6 +182,9 @@ namespace Host
             deck.BtnClosedDeck = Btn(deck.gameObject, "BtnClosedDeck");
             deck.BtnOpenDeck = Btn(deck.gameObject, "BtnOpenDeck");
             deck.BtnDiscardedCards = Btn(deck.gameObject, "BtnDiscardedCards");
+            // the loaders show only while a pick waits for its answer
+            deck.ImgLoaderClosedDeck = Off(Add<Image>(deck.gameObject, "ImgLoaderClosedDeck"));
+            deck.ImgLoaderOpenDeck = Off(Add<Image>(deck.gameObject, "ImgLoaderOpenDeck"));
             deck.ImgOpenCardHint = Add<Image>(deck.gameObject, "ImgOpenCardHint"); // its label: "OPEN DECK" / "BLIND DECK"
             Label(deck.ImgOpenCardHint.gameObject);
 

@@ -11,7 +11,15 @@ namespace Rummy.Tests
         const string Self = "7f3c9a2e5b1d4c8f9e0a6b2d1c3e5f70";
         const string Lobby = "Dashboard_Web/DashboardPanel/";
 
-        static Game Windows() => new Game("--platform=WindowsPlayer").Login();
+        // KpGlobalData's statics outlive the harness's reset: the game type starts as a fresh program's (another test may
+        // have left "Tournament", which sends the lobby down its tournament path).
+        static Game Start(params string[] settings)
+        {
+            KpGlobalData.GameType = "Cash";
+            return new Game(settings);
+        }
+
+        static Game Windows() => Start("--platform=WindowsPlayer").Login();
 
         static string Join(string tableId) =>
             "{\"errorCode\":\"0\",\"message\":\"Table joined\",\"responsePacket\":\"" + tableId + "\"}";
@@ -102,8 +110,6 @@ namespace Rummy.Tests
                 Assert.Equal(new[] { false, false }, tables.Select(t => t.IsSelected));
                 Assert.Equal(Color.red, g.Find("Dashboard_Web/BtnLobby").GetComponent<Image>().color);
 
-                g.Packet("GAME_TABLE_EVENT.LEAVE_TABLE.json", "{\"errorCode\":\"0\",\"eventType\":\"LEAVE_TABLE\",\"responsePacket\":{\"tableId\":\"T5001\"," +
-                    "\"lastLeavedUser_RecordId\":\"" + Self + "\",\"tableChairList\":{\"chairs\":[]},\"liveGame\":{\"gameStatus\":\"None\"}}}");
                 var table = "Dashboard_Web/GamePlayContainer/Panel-gameplay(Clone)/";
                 g.Do("click " + table + "BtnLeaveTable", "click " + table + "Canvas_For_PopupContainerObj/Panel-alert(Clone)/BtnOk", "wait 1");
                 Assert.Equal("LEAVE_TABLE", g.Sent("GAME_TABLE_EVENT").Last().GetUtfString("TABLE_EVENT_TYPE"));
@@ -194,7 +200,7 @@ namespace Rummy.Tests
             using (var g = new Game("--platform=WebGLPlayer", url + "G9999&Cash"))
                 Assert.Contains("[alert] This game is not available.", g.Do("wait 2"));
 
-            using (var g = new Game("--platform=OSXPlayer").Login())
+            using (var g = Start("--platform=OSXPlayer").Login())
             {
                 Assert.Contains("[scene] Dashboard_Web", g.Output);
                 Assert.Equal("UNITY_STANDALONE_OSX", g.Sent("LOGIN").Single().GetUtfString("DEVICE_TYPE"));

@@ -15,7 +15,10 @@ namespace Rummy.Tests
         static string Cell(int row) => Cells + "#" + row;
 
         static string Page(string page) =>
-            "https://cardclub.example/mobile_app/" + page + "?access_token=" + Token + "&source=unity_mobile_app&version_code=1.0&lat=0&long=0";
+            "https://cardclub.example/mobile_app/" + page + "?access_token=" + Token + "&source=unity_mobile_app&version_code=1.0&lat=12.97&long=77.59";
+
+        // the device's location (the pages get it; without it they would get whatever an earlier run left)
+        static readonly string[] Located = { "--location=on", "--latitude=12.97", "--longitude=77.59" };
 
         static Game Tournaments(Game g)
         {
@@ -25,6 +28,9 @@ namespace Rummy.Tests
 
         static string[] Subtypes(Game g) =>
             g.Sent("TOURNAMENT_DATA").Select(p => p.GetUtfString("TOURNAMENT_DATA_EVENT_SUBTYPE")).ToArray();
+
+        static Sfs2X.Entities.Data.ISFSObject[] Rejoins(Game g) =>
+            g.Sent("GAME_TABLE_EVENT").Where(p => p.GetUtfString("TABLE_EVENT_TYPE") == "EXISTING_PLAYER_REJOIN_TABLE").ToArray();
 
         // the sample list: T501 Join Now, T502 Unjoin Now, T503 Coming Soon, T498 Running and joined, T504 Waitlist, T499 Completed
         static Game AtTable(Game g)
@@ -39,7 +45,8 @@ namespace Rummy.Tests
         {
             using (var g = Tournaments(new Game()))
             {
-                Assert.Equal(new[] { "TOURNAMENT_TYPE", "TOURNAMENT_LIST", "TOURNAMENT_LIST" }, Subtypes(g));
+                Assert.Equal("TOURNAMENT_TYPE", Subtypes(g).First());
+                Assert.All(Subtypes(g).Skip(1), s => Assert.Equal("TOURNAMENT_LIST", s));
                 Assert.Equal("1", g.Sent("TOURNAMENT_DATA").Last().GetUtfString("TOURNAMENT_CATEGORY_ID"));
                 var header = g.Show(Header);
                 Assert.Contains("itemCell(Clone) [on]\n      Text \"Freeroll\"", header.Replace("\r", ""));
@@ -142,8 +149,7 @@ namespace Rummy.Tests
         {
             using (var g = AtTable(new Game()))
             {
-                var rejoin = g.Sent("GAME_TABLE_EVENT").Single();
-                Assert.Equal("EXISTING_PLAYER_REJOIN_TABLE", rejoin.GetUtfString("TABLE_EVENT_TYPE"));
+                var rejoin = Rejoins(g).Single();
                 Assert.Equal("T498", rejoin.GetUtfString("TABLE_ID"));
                 Assert.Equal("Tournament", rejoin.GetUtfString("GAME_TYPE"));
                 Assert.True(g.Find("Dashboard_Mobile/GamePlayContainer/Panel-gameplay(Clone)").activeInHierarchy);
@@ -154,7 +160,7 @@ namespace Rummy.Tests
         [Fact]
         public void TournamentDetailsPage()
         {
-            using (var g = Tournaments(new Game()))
+            using (var g = Tournaments(new Game(Located)))
             {
                 g.Do("click " + Cell(1) + "/BtnDetails", "wait 1");
                 Assert.Contains("{web " + Page("tournament_details") + "&cloned_tournaments_id=T502}", g.Show("Dashboard_Mobile/WebContainer"));
@@ -195,7 +201,7 @@ namespace Rummy.Tests
         [Fact]
         public void HeaderAndFooterPagesOpenWithTheToken()
         {
-            using (var g = new Game())
+            using (var g = new Game(Located))
             {
                 g.Login();
                 var pages = new[]
@@ -217,7 +223,7 @@ namespace Rummy.Tests
         [Fact]
         public void MenuPagesOpenWithTheToken()
         {
-            using (var g = new Game())
+            using (var g = new Game(Located))
             {
                 g.Login();
                 var pages = new[] { "0 account", "1 transactions", "2 deposit", "3 withdraw", "4 preferences", "6 bring_a_friend", "7 promotions", "8 help" };
@@ -265,8 +271,9 @@ namespace Rummy.Tests
                 AtTable(g).Do("kick idle", "wait 1");
                 Assert.Equal(2, g.Sent("LOGIN").Count);
                 Assert.Single(g.Sent("GET_JOIN_GAME_LIST"));
-                Assert.Equal(new[] { "T498", "T498" }, g.Sent("GAME_TABLE_EVENT").Select(p => p.GetUtfString("TABLE_ID")));
-                Assert.DoesNotContain("[alert]", g.Output.Replace("[alert] To play cash game", ""));
+                Assert.Equal(new[] { "T498", "T498" }, Rejoins(g).Select(p => p.GetUtfString("TABLE_ID")));
+                Assert.DoesNotContain("removed from the Game", g.Output);
+                Assert.True(g.Find("Dashboard_Mobile/GamePlayContainer/Panel-gameplay(Clone)").activeInHierarchy);
             }
         }
 

@@ -160,7 +160,7 @@ namespace Rummy.Tests
             foreach (var (settings, alert) in new[]
             {
                 (new string[0], "[alert] To play cash game allow location access in device's settings."),
-                (new[] { "--location=on" }, "[alert] Fetching your device location, check whether location access allowed"),
+                (new[] { "--location=on", "--latitude=0", "--longitude=0" }, "[alert] Fetching your device location, check whether location access allowed"),
             })
                 using (var g = InLobby(settings))
                 {

@@ -22,14 +22,15 @@ namespace Rummy.Tests
         const string MySeat = Table + "/PlayerContainerObj/Player0";
         const string RaviSeat = Table + "/PlayerContainerObj/Player3";
 
-        /// Logged in, at the Practice table T5001 with Ravi, both waiting for the game.
-        static Game Seated()
+        /// Logged in, at the Practice table T5001 (Points, or the game type of that lobby toggle) with Ravi, both waiting for the game.
+        static Game Seated(string gameType = "togglePoint")
         {
             var g = new Game();
             g.Packet("GAME_TABLE_EVENT.TAKE_SEAT.json", "extras-seated.json");
             g.Login();
             g.Do("click Dashboard_Mobile/Panel-alert(Clone)/BtnOk", "click Dashboard_Mobile/gameSelectionContainerObj/togglePractice",
-                 "wait 1", "click Dashboard_Mobile/gameListContainerObj/sliderGameList/btnPlayNow",
+                 "wait 1", "click Dashboard_Mobile/gameSelectionContainerObj/" + gameType, "wait 1",
+                 "click Dashboard_Mobile/gameListContainerObj/sliderGameList/btnPlayNow",
                  "click Dashboard_Mobile/Panel-alert(Clone)/BtnOk", "wait 3");
             return g;
         }
@@ -88,6 +89,7 @@ namespace Rummy.Tests
             using (var g = Seated())
             {
                 Assert.Contains("[alert] Are you sure you want to switch this table?", OpenDrawer(g, "btnRefresh"));
+                g.Packet("SWITCH_TABLE.json", "{\"errorCode\":\"0\",\"responsePacket\":{\"newTableId\":\"T5002\"}}");
                 g.Packet("GAME_TABLE_EVENT.TAKE_SEAT.json", Changed("extras-seated.json", j => j["responsePacket"]["tableId"] = "T5002"));
                 g.Do("click " + Alert + "/BtnOk", "wait 1");
                 Assert.Equal("T5001", g.Sent("SWITCH_TABLE").Single().GetUtfString("TABLE_ID"));
@@ -373,6 +375,24 @@ namespace Rummy.Tests
                 Assert.Contains("BtnOk [button]\n    Text \"Ok\"", g.Show(Alert).Replace("\r", ""));
                 g.Do("click " + Alert + "/BtnOk");
                 Assert.Empty(g.Sent("MANUAL_SPLIT"));
+            }
+        }
+
+        [Fact]
+        public void TheGameInfo_NamesPoolAndDealsGames()
+        {
+            using (var g = Seated("togglePool"))
+            {
+                OpenDrawer(g, "btnInfo");
+                const string Info = Popups + "/Panel-game-info(Clone)";
+                Assert.Equal("101 Pool - Pool Rummy", Text(g, Info + "/TxtGameVariant"));
+                Assert.Equal("Pool Prize", Text(g, Info + "/TxtPointValueTitle"));
+                Assert.Equal("1020", Text(g, Info + "/TxtPointValue"));
+            }
+            using (var g = Seated("toggleDeal"))
+            {
+                OpenDrawer(g, "btnInfo");
+                Assert.Equal("6 Deals - Deals Rummy", Text(g, Popups + "/Panel-game-info(Clone)/TxtGameVariant"));
             }
         }
 
