@@ -11,13 +11,7 @@ namespace Rummy.Tests
         const string Self = "7f3c9a2e5b1d4c8f9e0a6b2d1c3e5f70";
         const string Lobby = "Dashboard_Web/DashboardPanel/";
 
-        // KpGlobalData's statics outlive the harness's reset: the game type starts as a fresh program's (another test may
-        // have left "Tournament", which sends the lobby down its tournament path).
-        static Game Start(params string[] settings)
-        {
-            KpGlobalData.GameType = "Cash";
-            return new Game(settings);
-        }
+        static Game Start(params string[] settings) => new Game(settings);
 
         static Game Windows() => Start("--platform=WindowsPlayer").Login();
 

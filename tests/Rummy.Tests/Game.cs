@@ -30,6 +30,11 @@ namespace Rummy.Tests
             Prefs = prefs ?? Temp("prefs");
             UnityStandIn.Player.Reset();
             GameServer.Reset();
+            // the app's static data as a fresh program has it
+            KpGlobalData.PlayerInfoData = null;
+            KpGlobalData.UserAccessToken = KpGlobalData.GameId = KpGlobalData.message = null;
+            KpGlobalData.GameType = "Cash";
+            KpGlobalData.latitude = KpGlobalData.longitude = "0";
             foreach (var f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "server")))
                 File.Copy(f, Path.Combine(ServerData, Path.GetFileName(f)));
             Host.App.Start(settings.Concat(new[] { "--server-data=" + ServerData, "--persistent-data=" + Prefs }).ToArray());
