@@ -3,7 +3,6 @@
 // "me/picture") answers from that profile. Callbacks run synchronously.
 using System;
 using System.Collections.Generic;
-using Newtonsoft.Json;
 
 namespace Facebook.Unity
 {
@@ -14,8 +13,6 @@ namespace Facebook.Unity
     public enum HttpMethod
     {
         GET,
-        POST,
-        DELETE,
     }
 
     public static class FB
@@ -62,11 +59,6 @@ namespace Facebook.Unity
                 result = new LoginResult(answer, null, false, token);
             }
             if (callback != null) callback(result);
-        }
-
-        public static void LogOut()
-        {
-            AccessToken.CurrentAccessToken = null;
         }
 
         public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
@@ -151,7 +143,6 @@ namespace Facebook.Unity
     {
         string Error { get; }
         IDictionary<string, object> ResultDictionary { get; }
-        string RawResult { get; }
         bool Cancelled { get; }
     }
 
@@ -169,14 +160,12 @@ namespace Facebook.Unity
         internal ResultBase(IDictionary<string, object> resultDictionary, string error, bool cancelled)
         {
             ResultDictionary = resultDictionary;
-            RawResult = JsonConvert.SerializeObject(resultDictionary);
             Error = error;
             Cancelled = cancelled;
         }
 
         public string Error { get; private set; }
         public IDictionary<string, object> ResultDictionary { get; private set; }
-        public string RawResult { get; private set; }
         public bool Cancelled { get; private set; }
     }
 

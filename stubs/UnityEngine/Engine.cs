@@ -58,8 +58,6 @@ namespace UnityEngine
             return list;
         }
 
-        internal static int RootIndex(GameObject go) { return RootsOf(go.m_Scene).IndexOf(go); }
-
         // Live (scene and DontDestroyOnLoad) objects, roots in creation order, each tree depth first.
         internal static List<GameObject> LiveObjectsInOrder()
         {

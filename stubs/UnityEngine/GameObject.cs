@@ -14,8 +14,6 @@ namespace UnityEngine
         readonly RectTransform m_Transform;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -23,11 +21,6 @@ namespace UnityEngine
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
             Engine.Register(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
         }
 
         public Transform transform { get { return m_Transform; } }
@@ -57,8 +50,6 @@ namespace UnityEngine
             m_ActiveSelf = value;
             Engine.Sync(this);
         }
-
-        public SceneManagement.Scene scene { get { return new SceneManagement.Scene(Engine.SceneOf(this)); } }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -124,8 +115,6 @@ namespace UnityEngine
             return false;
         }
 
-        public T GetComponentInParent<T>() { return GetComponentInParent<T>(false); }
-
         public T GetComponentInParent<T>(bool includeInactive)
         {
             for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
@@ -165,12 +154,6 @@ namespace UnityEngine
             foreach (GameObject go in Engine.LiveObjectsInOrder())
                 if (go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
             return list.ToArray();
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
         }
     }
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) { return s_ThisFrame.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_ThisFrame.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_ThisFrame.Contains(key); }
 
         public static LocationService location { get { return s_Location; } }
 

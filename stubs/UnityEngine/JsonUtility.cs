@@ -40,18 +40,7 @@ namespace UnityEngine
             public UnityValues(FieldInfo field) { m_Field = field; }
             public void SetValue(object target, object value) { m_Field.SetValue(target, value); }
 
-            public object GetValue(object target)
-            {
-                object v = m_Field.GetValue(target);
-                if (v != null) return v;
-                Type t = m_Field.FieldType;
-                if (t == typeof(string)) return "";
-                if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
-                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
-                if (t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
-                    return Activator.CreateInstance(t);
-                return null;
-            }
+            public object GetValue(object target) { return m_Field.GetValue(target) ?? Wiring.NewValue(m_Field.FieldType, 0); }
         }
 
         sealed class StringFromAny : JsonConverter
@@ -94,8 +83,6 @@ namespace UnityEngine
             if (obj == null) return "";
             return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, s_Settings);
         }
-
-        public static T FromJson<T>(string json) { return (T)FromJson(json, typeof(T)); }
 
         public static object FromJson(string json, Type type)
         {

@@ -5,7 +5,7 @@ using System;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
+    public enum TextureFormat { ARGB32 = 5 }
 
     public class Texture : Object
     {

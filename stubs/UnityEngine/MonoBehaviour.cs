@@ -22,11 +22,9 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine, null); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.StopCoroutines(this, null, routine); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null, null); }
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
         public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -69,7 +67,6 @@ namespace UnityEngine
         Action<AsyncOperation> m_Completed;
 
         public bool isDone { get { return m_IsDone; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
 
         public event Action<AsyncOperation> completed
         {

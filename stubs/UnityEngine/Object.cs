@@ -11,7 +11,6 @@ namespace UnityEngine
         readonly int m_InstanceId = ++s_NextId;
         string m_Name = "";
         internal bool m_Destroyed;
-        internal bool m_DestroyQueued;
 
         public virtual string name
         {
@@ -70,8 +69,6 @@ namespace UnityEngine
             go.m_Scene = Scenes.DontDestroy;
         }
 
-        public static Object Instantiate(Object original) { return Wiring.Instantiate(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Wiring.Instantiate(original, parent); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Wiring.Instantiate(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Wiring.Instantiate(original, parent); }
 
@@ -98,7 +95,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class HeaderAttribute : PropertyAttribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 }

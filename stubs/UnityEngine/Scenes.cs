@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine part SceneManagement (plain, nothing drawn): scenes are built by the builders the host
-// registered (UnityStandIn.Player.RegisterScene), wired, then activated; Single loads destroy the previous scenes' roots
-// except DontDestroyOnLoad objects. Sync loads complete at once between frames, else at the start of the next frame.
+// registered (UnityStandIn.Player.RegisterScene), wired, then activated; a load (Single, the only mode) destroys the
+// previous scenes' roots except DontDestroyOnLoad objects. Sync loads complete at once between frames, else at the
+// start of the next frame.
 using System;
 using System.Collections.Generic;
 
@@ -8,9 +9,7 @@ namespace UnityEngine
 {
     internal sealed class SceneData
     {
-        static int s_NextHandle;
         internal readonly string Name;
-        internal readonly int Handle = ++s_NextHandle;
         internal bool Loaded = true;
         internal SceneData(string name) { Name = name; }
     }
@@ -42,25 +41,17 @@ namespace UnityEngine
             return false;
         }
 
-        internal static void LoadNow(string name, SceneManagement.LoadSceneMode mode)
+        internal static void LoadNow(string name)
         {
             bool wasLoading = s_Loading;
             s_Loading = true;
             try
             {
-                if (mode == SceneManagement.LoadSceneMode.Single)
-                {
-                    foreach (SceneData s in Loaded.ToArray())
-                    {
-                        foreach (GameObject root in Engine.RootsOf(s)) Engine.DestroyNow(root);
-                        s.Loaded = false;
-                    }
-                    Loaded.Clear();
-                }
+                foreach (SceneData s in Loaded.ToArray()) Unload(s);
                 SceneData scene = new SceneData(name);
                 Loaded.Add(scene);
-                if (mode == SceneManagement.LoadSceneMode.Single || Active == null || !Active.Loaded) Active = scene;
-                UnityStandIn.Player.Log("scene", mode == SceneManagement.LoadSceneMode.Single ? name : name + " (additive)");
+                Active = scene;
+                UnityStandIn.Player.Log("scene", name);
                 SceneData previous = Engine.BuildingScene;
                 Engine.BuildingScene = scene;
                 Engine.Suspend++;
@@ -98,16 +89,13 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene
     {
         readonly SceneData m_Data;
         internal Scene(SceneData data) { m_Data = data; }
-        public string name { get { return m_Data == null ? null : m_Data.Name; } }
         public bool isLoaded { get { return m_Data != null && m_Data.Loaded; } }
-        public int handle { get { return m_Data == null ? 0 : m_Data.Handle; } }
-        public bool IsValid() { return m_Data != null; }
     }
 
     public static class SceneManager
@@ -117,17 +105,15 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             if (!Scenes.Exists(sceneName)) return;
-            if (Scenes.MustDefer) Engine.Defer(() => Scenes.LoadNow(sceneName, mode));
-            else Scenes.LoadNow(sceneName, mode);
+            if (Scenes.MustDefer) Engine.Defer(() => Scenes.LoadNow(sceneName));
+            else Scenes.LoadNow(sceneName);
         }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             if (!Scenes.Exists(sceneName)) return null;
             AsyncOperation op = new AsyncOperation();
-            Engine.Defer(() => { Scenes.LoadNow(sceneName, mode); op.SetDone(); });
+            Engine.Defer(() => { Scenes.LoadNow(sceneName); op.SetDone(); });
             return op;
         }
 
@@ -139,8 +125,6 @@ namespace UnityEngine.SceneManagement
             Engine.Defer(() => { Scenes.Unload(scene); op.SetDone(); });
             return op;
         }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadSceneAsync(scene.name); }
 
         public static Scene GetSceneByName(string name) { return new Scene(Scenes.Find(name)); }
     }

@@ -29,25 +29,10 @@ namespace UnityEngine
         }
     }
 
+    // The form's fields are not sent anywhere (the stand-in server answers by URL only).
     public class WWWForm
     {
-        readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
-
-        public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-
-        public byte[] data
-        {
-            get
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (KeyValuePair<string, string> f in m_Fields)
-                {
-                    if (sb.Length > 0) sb.Append('&');
-                    sb.Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value));
-                }
-                return Encoding.UTF8.GetBytes(sb.ToString());
-            }
-        }
+        public void AddField(string fieldName, string value) { }
     }
 
     public class WWW : CustomYieldInstruction, IDisposable
@@ -67,11 +52,8 @@ namespace UnityEngine
             Engine.Defer(() => { m_Bytes = bytes; m_Error = error; m_Done = true; });
         }
 
-        public string url { get { return m_Url; } }
-        public bool isDone { get { return m_Done; } }
         public override bool keepWaiting { get { return !m_Done; } }
         public string error { get { return m_Done ? m_Error : null; } }
-        public byte[] bytes { get { return m_Bytes ?? new byte[0]; } }
         public string text { get { return m_Bytes == null ? "" : Encoding.UTF8.GetString(m_Bytes); } }
 
         public Texture2D texture
@@ -102,7 +84,6 @@ namespace UnityEngine.Networking
     public class DownloadHandler : IDisposable
     {
         internal byte[] m_Data;
-        public byte[] data { get { return m_Data; } }
         public string text { get { return m_Data == null ? "" : Encoding.UTF8.GetString(m_Data); } }
         public void Dispose() { }
     }
@@ -122,10 +103,8 @@ namespace UnityEngine.Networking
 
         public string url { get; set; }
         public DownloadHandler downloadHandler { get { return m_Handler; } }
-        public bool isDone { get { return m_Done; } }
         public bool isNetworkError { get { return m_Done && m_Error != null; } }
         public bool isHttpError { get { return false; } }
-        public string error { get { return m_Error; } }
 
         public static UnityWebRequest Post(string uri, WWWForm formData) { return new UnityWebRequest(uri, "POST"); }
 

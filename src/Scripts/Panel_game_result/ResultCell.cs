@@ -19,7 +19,7 @@ public class ResultCell : MonoBehaviour
         bool isSelf = player.userDetails.access_token.Equals(KpGlobalData.Get_Self_RecordId());
 
         TxtUserName.text = player.userDetails.getDisplayName();
-        TxtResult.text = GetResultText(player);
+        TxtResult.text = GetResultText(player, gamePlay);
         TxtScore.text = player.points;
 
         //Points : what the deal won or lost ; Pool / Deals : the running total (GameResult's header says "Won" or "Total")
@@ -44,7 +44,7 @@ public class ResultCell : MonoBehaviour
         }
     }
 
-    private string GetResultText(GameTableResponse.PlayerModel player)
+    private string GetResultText(GameTableResponse.PlayerModel player, GamePlay gamePlay)
     {
         if (!string.IsNullOrEmpty(player.resultText))
         {
@@ -71,10 +71,24 @@ public class ResultCell : MonoBehaviour
         {
             return "Wrong Show";
         }
-        if (!player.isMeldCardReceived)
+        if (!player.isMeldCardReceived || IsWaitingForResult(player, gamePlay))
         {
             return "Waiting";
         }
         return "Lost";
+    }
+
+    //a player of the live game before GAME_RESULT : not decided yet (GameResult : "Please wait for other players result")
+    //the last deal's players are not at the live table
+    private bool IsWaitingForResult(GameTableResponse.PlayerModel player, GamePlay gamePlay)
+    {
+        if (gamePlay == null || gamePlay.GameTableObj == null || gamePlay.GameTableObj.GameTableResponse == null ||
+            gamePlay.GameTableObj.GameTableResponse.responsePacket == null)
+        {
+            return false;
+        }
+        GameTableResponse.ResponsePacket table = gamePlay.GameTableObj.GameTableResponse.responsePacket;
+        return table.tableChairList != null && table.liveGame != null &&
+            table.tableChairList.GetPlayers().Contains(player) && !"GameResult".Equals(table.liveGame.gameStatus);
     }
 }

@@ -3,8 +3,6 @@ namespace Sfs2X.Entities
 {
     public class User
     {
-        public string Name { get; private set; }
-
-        internal User(string name) { Name = name; }
+        internal User() { }
     }
 }

@@ -45,12 +45,6 @@ namespace Sfs2X.StandIn
         // The round trip PING_PONG reports (ms); the in-process one is 0. Host-facing: a slower network.
         public static int Lag;
 
-        // CONNECTION_LOST with reason "kick" to every connected client that listens; they are disconnected.
-        public static void Kick()
-        {
-            Kick("kick");
-        }
-
         // CONNECTION_LOST with this reason (SmartFox's "idle", "kick", "ban", "unknown"...) to every connected client that listens.
         public static void Kick(string reason)
         {
@@ -106,7 +100,7 @@ namespace Sfs2X.StandIn
             Log("send", cmd + " " + copy.ToJson());
             SentLog.Add(new Sent { Cmd = cmd, Params = copy });
 
-            if (login != null) AnswerLogin(client, login, copy);
+            if (login != null) AnswerLogin(client, copy);
             else if (extension != null) AnswerExtension(client, cmd, copy);
             else client.Enqueue(SFSEvent.LOGOUT, new Dictionary<string, object>());
         }
@@ -127,7 +121,7 @@ namespace Sfs2X.StandIn
 
         // ---- answers ----
 
-        private static void AnswerLogin(SmartFox client, LoginRequest request, SFSObject parameters)
+        private static void AnswerLogin(SmartFox client, SFSObject parameters)
         {
             string requestType = parameters.GetUtfString("REQUEST_TYPE");
             if (string.IsNullOrEmpty(requestType))
@@ -142,7 +136,7 @@ namespace Sfs2X.StandIn
                 SFSObject data = new SFSObject();
                 data.PutText(PACKET, packet);
                 Dictionary<string, object> args = new Dictionary<string, object>();
-                args["user"] = new User(request.UserName);
+                args["user"] = new User();
                 args["data"] = data;
                 client.Enqueue(SFSEvent.LOGIN, args);
             }

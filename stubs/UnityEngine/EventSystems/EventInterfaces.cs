@@ -1,14 +1,9 @@
-// Stand-in for Unity's UnityEngine.EventSystems handler interfaces (plain, nothing drawn): the pointer and drag
-// messages a host's click or drag delivers (the host calls these methods itself; there is no input module).
+// Stand-in for Unity's UnityEngine.EventSystems handler interfaces (plain, nothing drawn): the drag messages a host's
+// drag delivers (the host calls these methods itself; there is no input module).
 namespace UnityEngine.EventSystems
 {
     public interface IEventSystemHandler
     {
-    }
-
-    public interface IPointerClickHandler : IEventSystemHandler
-    {
-        void OnPointerClick(PointerEventData eventData);
     }
 
     public interface IBeginDragHandler : IEventSystemHandler

@@ -24,14 +24,6 @@ namespace UnityEngine.Events
             m_Calls.Add(call);
         }
 
-        // Removes every registration of that listener (same target and method), as Unity does.
-        internal void RemoveCall(Delegate call)
-        {
-            if (call == null)
-                return;
-            m_Calls.RemoveAll(c => c.Equals(call));
-        }
-
         // A copy of the list: listeners that add or remove listeners while the event runs change the next call only.
         internal Delegate[] PrepareInvoke()
         {

@@ -1,5 +1,4 @@
-// Stand-in for Unity's UnityEngine.UI InputField (plain, nothing drawn, no keyboard): text (the setter raises
-// onValueChanged when the text changes; characterLimit, when above 0, cuts it), contentType, and focus: Select() or
+// Stand-in for Unity's UnityEngine.UI InputField (plain, nothing drawn, no keyboard): text, contentType, and focus: Select() or
 // ActivateInputField() make it the selected object and focused (isFocused); DeactivateInputField() (or selecting
 // something else) unfocuses it and raises onEndEdit with the text, as Unity does when editing ends.
 // The host types by setting text and then invoking onEndEdit (or: ActivateInputField, text, DeactivateInputField).
@@ -9,7 +8,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class InputField : Selectable, IPointerClickHandler
+    public class InputField : Selectable
     {
         public enum ContentType
         {
@@ -22,22 +21,11 @@ namespace UnityEngine.UI
         {
         }
 
-        [Serializable]
-        public class OnChangeEvent : UnityEvent<string>
-        {
-        }
-
         [SerializeField]
         private ContentType m_ContentType = ContentType.Standard;
 
         [SerializeField]
-        private int m_CharacterLimit = 0;
-
-        [SerializeField]
         private SubmitEvent m_OnEndEdit = new SubmitEvent();
-
-        [SerializeField]
-        private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
         [SerializeField]
         private string m_Text = "";
@@ -52,12 +40,7 @@ namespace UnityEngine.UI
             {
                 if (value == null)
                     value = "";
-                if (m_CharacterLimit > 0 && value.Length > m_CharacterLimit)
-                    value = value.Substring(0, m_CharacterLimit);
-                if (m_Text == value)
-                    return;
                 m_Text = value;
-                m_OnValueChanged.Invoke(m_Text);
             }
         }
 
@@ -67,27 +50,10 @@ namespace UnityEngine.UI
             set { m_ContentType = value; }
         }
 
-        public int characterLimit
-        {
-            get { return m_CharacterLimit; }
-            set
-            {
-                m_CharacterLimit = Math.Max(0, value);
-                if (m_CharacterLimit > 0 && m_Text.Length > m_CharacterLimit)
-                    text = m_Text.Substring(0, m_CharacterLimit);
-            }
-        }
-
         public SubmitEvent onEndEdit
         {
             get { return m_OnEndEdit; }
             set { m_OnEndEdit = value; }
-        }
-
-        public OnChangeEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         public bool isFocused
@@ -135,12 +101,6 @@ namespace UnityEngine.UI
         {
             DeactivateInputField();
             base.OnDeselect(eventData);
-        }
-
-        // A click focuses the field, as a tap does in Unity.
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            ActivateInputField();
         }
     }
 }

@@ -1,19 +1,11 @@
-// Stand-in for Unity's UnityEngine.UI Slider (plain, nothing drawn): value kept between minValue and maxValue (rounded
-// when wholeNumbers), onValueChanged raised when the value changes (also when a new min/max moves it); a drag moves the
-// value to the pointer's place along the slider's width.
-using System;
-using UnityEngine.Events;
+// Stand-in for Unity's UnityEngine.UI Slider (plain, nothing drawn): value kept between minValue and maxValue (also when
+// a new min/max moves it); a drag moves the value to the pointer's place along the slider's width.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
     public class Slider : Selectable, IDragHandler
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         [SerializeField]
         private float m_MinValue = 0f;
 
@@ -21,13 +13,7 @@ namespace UnityEngine.UI
         private float m_MaxValue = 1f;
 
         [SerializeField]
-        private bool m_WholeNumbers = false;
-
-        [SerializeField]
         private float m_Value;
-
-        [SerializeField]
-        private SliderEvent m_OnValueChanged = new SliderEvent();
 
         public float minValue
         {
@@ -53,28 +39,10 @@ namespace UnityEngine.UI
             }
         }
 
-        public bool wholeNumbers
-        {
-            get { return m_WholeNumbers; }
-            set
-            {
-                if (m_WholeNumbers == value)
-                    return;
-                m_WholeNumbers = value;
-                Set(m_Value);
-            }
-        }
-
         public virtual float value
         {
-            get { return m_WholeNumbers ? (float)Math.Round(m_Value) : m_Value; }
+            get { return m_Value; }
             set { Set(value); }
-        }
-
-        public SliderEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         private float ClampValue(float input)
@@ -85,8 +53,6 @@ namespace UnityEngine.UI
                 newValue = m_MinValue;
             else if (newValue > m_MaxValue)
                 newValue = m_MaxValue;
-            if (m_WholeNumbers)
-                newValue = (float)Math.Round(newValue);
             return newValue;
         }
 
@@ -106,11 +72,7 @@ namespace UnityEngine.UI
 
         private void Set(float input)
         {
-            float newValue = ClampValue(input);
-            if (m_Value == newValue)
-                return;
-            m_Value = newValue;
-            m_OnValueChanged.Invoke(newValue);
+            m_Value = ClampValue(input);
         }
     }
 }

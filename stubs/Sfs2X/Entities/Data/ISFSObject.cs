@@ -14,9 +14,5 @@ namespace Sfs2X.Entities.Data
         string GetText(string key);
         bool GetBool(string key);
         int GetInt(string key);
-
-        bool ContainsKey(string key);
-        string[] GetKeys();
-        string ToJson();
     }
 }

@@ -43,9 +43,6 @@ namespace Sfs2X.Entities.Data
             return val == null ? 0 : (int)val;
         }
 
-        public bool ContainsKey(string key) { return data.ContainsKey(key); }
-        public string[] GetKeys() { return order.ToArray(); }
-
         public string ToJson()
         {
             JObject o = new JObject();

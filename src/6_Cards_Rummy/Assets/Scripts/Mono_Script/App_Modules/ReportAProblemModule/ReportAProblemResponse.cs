@@ -4,6 +4,5 @@ using System;
 public class ReportAProblemResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
     public string message;
 }

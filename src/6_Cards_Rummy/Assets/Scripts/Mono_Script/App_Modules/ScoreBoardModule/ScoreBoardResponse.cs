@@ -5,7 +5,6 @@ using System.Collections.Generic;
 public class ScoreBoardResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
     public string message;
     public ResponsePacket responsePacket;
 

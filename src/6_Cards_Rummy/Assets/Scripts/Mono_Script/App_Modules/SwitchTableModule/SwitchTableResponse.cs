@@ -4,7 +4,6 @@ using System;
 public class SwitchTableResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
     public string message;
     public ResponsePacket responsePacket;
 

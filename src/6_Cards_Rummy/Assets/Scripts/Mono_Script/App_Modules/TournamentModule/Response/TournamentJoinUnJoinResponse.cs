@@ -4,6 +4,5 @@ using System;
 public class TournamentJoinUnJoinResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
     public string message;
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 public class TournamentListResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
     public string message;
     public List<ResponsePacket> responsePacket;
 

@@ -3,9 +3,6 @@ using System;
 [Serializable]
 public class TournamentProgressInfo : BaseDataModel
 {
-    public string errorCode;
-    public string success;
-    public string message;
     public ResponsePacket responsePacket;
 
     [Serializable]

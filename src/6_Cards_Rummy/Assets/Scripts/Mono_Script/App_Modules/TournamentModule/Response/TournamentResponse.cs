@@ -4,9 +4,6 @@ using System.Collections.Generic;
 [Serializable]
 public class TournamentResponse : BaseDataModel
 {
-    public string errorCode;
-    public string success;
-    public string message;
     public List<ResponsePacket> responsePacket;
 
     [Serializable]

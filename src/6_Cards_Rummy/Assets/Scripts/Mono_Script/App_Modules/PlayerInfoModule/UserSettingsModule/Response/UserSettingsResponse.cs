@@ -4,6 +4,4 @@ using System;
 public class UserSettingsResponse : BaseDataModel
 {
     public string errorCode;
-    public string success;
-    public string message;
 }
