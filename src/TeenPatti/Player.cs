@@ -283,8 +283,8 @@ public class Player : BaseGame
     public void EndTurn()
     {
         StopAnimationAndCoroutine();
-        actualTime.GetComponentInChildren<Text>().text = "25";
-        extraTime.GetComponentInChildren<Text>().text = "25";
+        actualTime.GetComponentInChildren<Text>(true).text = "25";
+        extraTime.GetComponentInChildren<Text>(true).text = "25";
         actualTime.transform.SetSiblingIndex(timeView.transform.childCount - 1);
         isTurn = false;
     }

@@ -496,4 +496,18 @@ public class TableTests
         Assert.Contains("[info] YOU  won the toss and will play first.", g.Do(Push("WAITING_FOR_GAME.json"), won, "wait 2"));
         Assert.Contains("ImgGlow", g.Show(Cards + "CutForSeatContainerObj/CutForSeatCard0"));
     }
+
+    // a blocked chair (NOT_AVAILABLE) stays hidden and the cut and the deal still show
+    [Fact]
+    public void BlockedChairAtTheCutAndTheDeal()
+    {
+        using var g = AtTable();
+        const string last = "{\"chairStateEnum\": \"NONE\"}\n  ]", blocked = "{\"chairStateEnum\": \"NOT_AVAILABLE\"}\n  ]";
+        var output = g.Do(Variant(g, "WAITING_FOR_GAME.json", last, blocked), "wait 1");
+        output += g.Do(Variant(g, "CUT_FOR_SEAT.json", last, blocked), "wait 0.5");
+        Assert.Contains("CutForSeatCard3\n    BtnCard [button] <CLUB_13>", g.Show(Cards + "CutForSeatContainerObj").Replace("\r", ""));
+        output += g.Do("wait 1.5", Variant(g, "DEALING.json", last, blocked), "wait 4");
+        Assert.DoesNotContain("[exception]", output);
+        Assert.Equal("SPADE_1 SPADE_2 SPADE_3", CardsIn(g, "CardGroup0"));
+    }
 }
