@@ -140,6 +140,7 @@ public class Dashboard_Mobile : BaseDashboard {
             {
                 loader.Hide();
                 gameListResponseObj = obj;
+                gameSelectionContainerObj.showGameList();
                 
             });
     }

@@ -59,6 +59,20 @@ namespace Rummy.Tests
         }
 
         [Fact]
+        public void GameListOfThePreSelectedBlindTabShowsAtLogin()
+        {
+            using (var g = InLobby())
+            {
+                var list = g.Show(Slider);
+                Assert.Equal(1, Count(list, "valueObject(Clone)")); // Blind Points for 6: G1011, not G1003/G1004
+                Assert.Contains("txtPointValue \"0.1\"", list);
+                Assert.Contains("txtEntryFee \"8\"", list);
+                Assert.DoesNotContain("NoAvailableGames", list);
+                Assert.Contains("\"Point Value\"", g.Show(Lobby + "gameListHeaderObj"));
+            }
+        }
+
+        [Fact]
         public void GameListFollowsTabsAndFilters()
         {
             using (var g = InLobby())

@@ -38,6 +38,8 @@ public class GameSelectionContainer : KpBaseMono
         selectedPoolGame = "101";
         togglePoint.isOn = true;
         toggleBlind.isOn = true;
+        selectedCashOrPracticeOrTournament = "Cash";
+        BlindGame = 1;
         selectedPlayerCount = "6";
 
         toggleCash.onValueChanged.AddListener((arg) => {
