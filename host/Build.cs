@@ -1,6 +1,5 @@
 // Small helpers for the tables: objects with components, labelled buttons and toggles, templates that start hidden.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -84,23 +83,5 @@ namespace Host
                          .Where(f => f.FieldType == typeof(TF) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true))))
                 if (f.GetValue(c) == null) f.SetValue(c, make(under, f.Name));
         }
-    
-        // ---- references out of a prefab --------------------------------------------------------------
-        // A prefab's field typed as a screen (the roots of scenes and of the table), with none in the prefab, is a
-        // reference the code assigns after Instantiate (GameInfo.gamePlay, MyJoinedGame.dashboard_MobileObj): in the
-        // asset it is empty, so the tables give it an inactive placeholder the engine's wiring leaves alone.
-        static readonly HashSet<Type> Screens = new HashSet<Type>
-            { typeof(GamePlay), typeof(Assets.Scripts.Dashboard_Mobile), typeof(LoginSignUp), typeof(KpServerManager) };
-
-        public static GameObject OutRefs(GameObject root)
-        {
-            foreach (var c in root.GetComponentsInChildren<Component>(true))
-                foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-                    if (Screens.Contains(f.FieldType) && (object)f.GetValue(c) == null && !root.GetComponentsInChildren<Component>(true).Any(f.FieldType.IsInstanceOfType))
-                        f.SetValue(c, Off(Kid(c.gameObject, f.Name, f.FieldType)).GetComponent(f.FieldType));
-            return root;
-        }
-
-        public static Func<GameObject> Prefab(Func<GameObject> build) => () => OutRefs(build());
     }
 }

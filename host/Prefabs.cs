@@ -16,7 +16,7 @@ namespace Host
 
     public static class Prefabs
     {
-        static void P(string name, Func<GameObject> build) => Player.RegisterPrefab("prefabs/" + name, Prefab(build));
+        static void P(string name, Func<GameObject> build) => Player.RegisterPrefab("prefabs/" + name, build);
 
         /// A prefab root: a UI object (RectTransform) with these components.
         static GameObject Root(string name, params Type[] comps) => Ui(Go(name, comps));
@@ -25,6 +25,8 @@ namespace Host
 
         public static void Register()
         {
+            // a prefab's reference to a screen (GameInfo.gamePlay, MyJoinedGame.dashboard_MobileObj) stays empty
+            Player.RegisterScreens(typeof(GamePlay), typeof(Dashboard_Mobile));
             P("Panel-alert", Alert);
             P("Panel-Loading-bg", () => Ui(Scenes.LoadingPanel(null, "Panel-Loading-bg").gameObject));
             P("Panel-alert-congrats", () =>

@@ -43,6 +43,12 @@ namespace UnityStandIn
 
         public static void RegisterPrefab(string path, Func<GameObject> build) { Resources.Builders[path] = build; }
 
+        // Screens (scene roots, the table): a prefab's field of such a type, with none in the prefab, refers out of the
+        // asset, which Unity leaves empty (the code sets it after Instantiate); the wiring leaves it empty too.
+        internal static readonly HashSet<Type> Screens = new HashSet<Type>();
+
+        public static void RegisterScreens(params Type[] types) { Screens.UnionWith(types); }
+
         public static void RegisterClip(string state, params ClipEvent[] events) { s_Clips[state] = events ?? new ClipEvent[0]; }
 
         internal static ClipEvent[] ClipEventsOf(string state)

@@ -71,6 +71,7 @@ namespace UnityEngine
                         // Unity's and the libraries' components (Button, Text, Animator, TableView...): each field its own child;
                         // a project script: the instance already in the tree that this component does not hold yet.
                         Component found = ft.Assembly == typeof(Wiring).Assembly ? null : FindInTrees(roots, ft, c);
+                        if ((object)found == null && Engine.BuildingAsset && UnityStandIn.Player.Screens.Contains(ft)) continue;
                         if ((object)found == null && !ft.IsAbstract)
                         {
                             GameObject child = new GameObject(f.Name);

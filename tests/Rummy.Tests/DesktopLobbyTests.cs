@@ -120,6 +120,7 @@ namespace Rummy.Tests
                 g.Do("click Dashboard_Web/BtnAlreadyJoinedGames", "wait 1");
                 var list = Lobby + "MyGameContainer(Clone)/tableView/MyGamesCell(Clone)";
                 Assert.Contains("\"ID - #T7001 - Pool 101\"", g.Show(list));
+                Assert.DoesNotContain("dashboard_MobileObj", g.Show(Lobby + "MyGameContainer(Clone)")); // no screen in the prefab
                 g.Do("click " + list + "/btnAction", "wait 1");
                 var rejoin = g.Sent("GAME_TABLE_EVENT").Single();
                 Assert.Equal("EXISTING_PLAYER_REJOIN_TABLE", rejoin.GetUtfString("TABLE_EVENT_TYPE"));

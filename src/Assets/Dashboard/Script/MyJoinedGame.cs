@@ -108,7 +108,7 @@ public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
         tvEmptyGame.gameObject.SetActive(false);
         AlreadyJoinedGameRequest alreadyJoinedGameRequest = new AlreadyJoinedGameRequest();
         alreadyJoinedGameRequest.userId = KpGlobalData.PlayerInfoData.responsePacket.access_token;
-        var loading = KpCommon_Mono_Functions.CreateLoader(dashboard_MobileObj.transform);
+        var loading = KpCommon_Mono_Functions.CreateLoader(dashboard_MobileObj != null ? dashboard_MobileObj.transform : transform);
         loading.Show();
         KpServerManager.Instance.AlreadyJoinedGameRequest(alreadyJoinedGameRequest, (obj) =>
         {
