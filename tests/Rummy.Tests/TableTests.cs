@@ -508,6 +508,7 @@ public class TableTests
         Assert.Contains("CutForSeatCard3\n    BtnCard [button] <CLUB_13>", g.Show(Cards + "CutForSeatContainerObj").Replace("\r", ""));
         output += g.Do("wait 1.5", Variant(g, "DEALING.json", last, blocked), "wait 4");
         Assert.DoesNotContain("[exception]", output);
+        Assert.False(g.Find(T + "PlayerContainerObj/Player5").activeSelf);
         Assert.Equal("SPADE_1 SPADE_2 SPADE_3", CardsIn(g, "CardGroup0"));
     }
 }
