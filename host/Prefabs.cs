@@ -151,6 +151,9 @@ namespace Host
             var stats = gp.buttonStats = Add<ButtonStats>(g, "buttonStats");
             stats.DropPopupBox = Off(Kid(stats.gameObject, "DropPopupBox"));
             stats.BtnDropPopup = Btn(stats.DropPopupBox, "BtnDropPopup", "Drop"); // the popup's confirm
+            var dropClose = stats.DropPopupBox.AddComponent<Drop_Go_Popup>(); // the popup's close
+            dropClose.DropPopup = stats.DropPopupBox;
+            dropClose.btnClose = Btn(stats.DropPopupBox, "btnClose", "Close");
 
             // six seats
             var pc = gp.PlayerContainerObj = Add<PlayerContainer>(g, "PlayerContainerObj");

@@ -39,6 +39,8 @@ public class TournamentListHeader : KpBaseMono
     void SetData()
     {
 
+        foreach (Transform child in parentView.transform)
+            Destroy(child.gameObject);
         parentView.transform.DetachChildren();
 
         for (int i = 0; i < listItem.Count; i++)

@@ -66,7 +66,7 @@ public class TournamentListCell : TableViewCell
         //yyyy-MM-dd hh:mm tt
         StartDate.text = "T. Start : " + DateTime.Parse(model.tournament_start_date+" "+ model.tournament_start_time).ToString("yyyy-MM-dd hh:mm tt");
         tvRegStartTime.text = "Reg. Start : " + DateTime.Parse(model.registration_start_date + " " + model.registration_start_time).ToString("yyyy-MM-dd hh:mm tt");
-        EndDate.text = "Reg. End : " + DateTime.Parse(model.tournament_start_date + " " + model.tournament_start_time).ToString("yyyy-MM-dd hh:mm tt");
+        EndDate.text = "Reg. End : " + DateTime.Parse(model.registration_end_date + " " + model.registration_end_time).ToString("yyyy-MM-dd hh:mm tt");
 
         if (model.entry_type.ToLower().Equals("free"))
         {

@@ -219,6 +219,7 @@ public class WebContainer : KpBaseMono
         if (webView == null)
         {
             webView = gameObject.AddComponent<UniWebView>();
+            isInitialized = true;
             InitWebView();
         }
         else

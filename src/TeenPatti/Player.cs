@@ -467,7 +467,7 @@ public class Player : BaseGame
                             if (GamePlayObj.GameTableObj.GameTableResponse.eventType.Equals("GAME_RESULT") ||
                                 GamePlayObj.GameTableObj.GameTableResponse.eventType.Equals("MELD_CARD_DECLARE"))
                             {
-                                KpCommon_Mono_Functions.StopSecondsCounter(extraTime);
+                                KpCommon_Mono_Functions.StopSecondsCounter(actualTime);
                                 timeView.SetActive(false);
                                 isIntial = false;
                                 StopAnimation();
@@ -500,7 +500,7 @@ public class Player : BaseGame
                             if (GamePlayObj.GameTableObj.GameTableResponse.eventType.Equals("GAME_RESULT") ||
                                 GamePlayObj.GameTableObj.GameTableResponse.eventType.Equals("MELD_CARD_DECLARE"))
                             {
-                                KpCommon_Mono_Functions.StopSecondsCounter(extraTime);
+                                KpCommon_Mono_Functions.StopSecondsCounter(actualTime);
                                 timeView.SetActive(false);
                                 isDeclare = false;
                                 StopAnimation();

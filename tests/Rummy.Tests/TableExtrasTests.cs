@@ -97,6 +97,8 @@ namespace Rummy.Tests
                 Assert.Equal("TAKE_SEAT", seat.GetUtfString("TABLE_EVENT_TYPE"));
                 Assert.Equal("T5002", seat.GetUtfString("TABLE_ID"));
                 Assert.Equal("Ravi", Text(g, RaviSeat + "/tvUserName"));
+                g.Do("click " + Table + "/BtnUserDiscardedCards"); // the new table's buttons act once
+                Assert.Single(g.Sent("GAME_TABLE_EVENT"), p => p.GetUtfString("TABLE_EVENT_TYPE") == "GET_OPEN_CARDS");
             }
         }
 
@@ -450,6 +452,14 @@ namespace Rummy.Tests
                 Assert.True(g.Find(Table + "/PlayerContainerObj/GiftImage0").activeSelf); // flying to me
                 Assert.Equal("gift_icon", g.Find(RaviSeat + "/giftBadge").GetComponent<Image>().sprite.name); // his own, landed
                 Assert.False(g.Find(Table + "/PlayerContainerObj/GiftImage1").activeSelf);
+
+                Push(g, "GAME_TABLE_EVENT", Changed("extras-seated.json", j =>
+                {
+                    j["eventType"] = "WAITING_FOR_PLAYER";
+                    j["responsePacket"]["tableChairList"]["chairs"][0] = new JObject { ["chairStateEnum"] = "NONE" };
+                }));
+                var notSeated = Push(g, "CHAT_MSG", Changed("extras-chat-from-ravi.json", j => j["responsePacket"]["sendToAll"] = false));
+                Assert.DoesNotContain("[exception]", notSeated); // my seat gone: a private chat is for someone else
             }
         }
 

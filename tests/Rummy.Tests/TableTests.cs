@@ -293,6 +293,12 @@ public class TableTests
         }
         using (var g = MyTurn(AtTable()))
         {
+            g.Do(Click(Stats + "BtnDrop"), Click(Stats + "DropPopupBox/btnClose")); // closed: no drop
+            Assert.False(g.Find(Stats + "DropPopupBox").activeSelf);
+            Assert.Empty(Sent(g, "DROP"));
+        }
+        using (var g = MyTurn(AtTable()))
+        {
             g.Do(Click(Stats + "BtnDropAndGo"), "wait 0.5");
             Assert.True(Sent(g, "DROP").Single().GetBool("IS_DROP_AND_GO"));
         }
@@ -485,6 +491,32 @@ public class TableTests
             g.Do(Click(Alert + "BtnOk"), "wait 0.5");
             Assert.Equal("GamePlayContainer\n", g.Show(Lobby + "GamePlayContainer").Replace("\r", ""));
         }
+    }
+
+    // the seconds counter of the table's timers stops even with a delayed task on the same object; a sound that fails
+    // to download is reported as missing and not kept
+    [Fact]
+    public void TimersStopAndAFailedSoundIsNotKept()
+    {
+        using var g = new Game();
+        var timer = new UnityEngine.GameObject("timer");
+        KpCommon_Mono_Functions.ExecuteAfterTime(timer, 30, kpObj => { });
+        int ticks = 0;
+        KpCommon_Mono_Functions.StartSecondsCounter(timer, seconds => ticks++);
+        g.Do("wait 2.5");
+        KpCommon_Mono_Functions.StopSecondsCounter(timer);
+        int stopped = ticks;
+        g.Do("wait 3");
+        Assert.Equal(stopped, ticks);
+
+        const string sound = "https://gamehost.example/admin/uploads/gift_horn.mp3";
+        UnityEngine.AudioSource clip = null;
+        bool answered = false;
+        new KpCommon_Mono_Functions().Download_Audio_With_Url(timer, sound, sound, (audioSource, url) => { answered = true; clip = audioSource; });
+        g.Do("wait 1");
+        Assert.True(answered);
+        Assert.Null(clip);
+        Assert.Null(AudioCacheUtils.GetCachedAudio(sound));
     }
 
     // the toss won by me is told as "YOU"

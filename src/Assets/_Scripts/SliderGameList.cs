@@ -114,7 +114,7 @@ public class SliderGameList : MonoBehaviour
                 dashboard_MobileObj.gameSelectionContainerObj.togglePoint.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPlayers.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.togglePlayer2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                PlayerTextChange();
 
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPlayerCount.Equals("2")) // 2 Player
                 {
@@ -138,7 +138,7 @@ public class SliderGameList : MonoBehaviour
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPlayers.gameObject.SetActive(true);
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPoolGame.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.togglePlayer2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                PlayerTextChange();
                 dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPlayerCount.Equals("2")) // 2 Player
                 {
@@ -156,12 +156,12 @@ public class SliderGameList : MonoBehaviour
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPoolGame.Equals("101")) // 101
                 {
                     dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
-                    dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                    dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_UNCHECK_COLOR;
 
                 }
                 else if (dashboard_MobileObj.gameSelectionContainerObj.selectedPoolGame.Equals("201")) // 201
                 {
-                    dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                    dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_UNCHECK_COLOR;
                     dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
 
                 }
@@ -173,7 +173,7 @@ public class SliderGameList : MonoBehaviour
                 dashboard_MobileObj.gameSelectionContainerObj.toggleDeal.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupDealGame.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.toggleDeal2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                DealTextChange();
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedDealsCount.Equals("2")) // 2 Deal
                 {
                     dashboard_MobileObj.gameSelectionContainerObj.toggleDeal2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
@@ -201,7 +201,7 @@ public class SliderGameList : MonoBehaviour
             {
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPlayers.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.togglePlayer2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                PlayerTextChange();
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPlayerCount.Equals("2")) // 2 Player
                 {
                     dashboard_MobileObj.gameSelectionContainerObj.togglePlayer2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
@@ -223,7 +223,7 @@ public class SliderGameList : MonoBehaviour
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPlayers.gameObject.SetActive(true);
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupPoolGame.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.togglePlayer2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                PlayerTextChange();
                 dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPlayerCount.Equals("2")) // 2 Player
                 {
@@ -241,11 +241,11 @@ public class SliderGameList : MonoBehaviour
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedPoolGame.Equals("101")) // 101
                 {
                     dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
-                    dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                    dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_UNCHECK_COLOR;
                 }
                 else if (dashboard_MobileObj.gameSelectionContainerObj.selectedPoolGame.Equals("201")) // 201
                 {
-                    dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                    dashboard_MobileObj.gameSelectionContainerObj.togglePool101.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_UNCHECK_COLOR;
                     dashboard_MobileObj.gameSelectionContainerObj.togglePool201.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 }
             } //Deal
@@ -255,7 +255,7 @@ public class SliderGameList : MonoBehaviour
                 dashboard_MobileObj.gameSelectionContainerObj.toggleDeal.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
                 ShowAndHideGameType();
                 dashboard_MobileObj.gameSelectionContainerObj.toggleGroupDealGame.gameObject.SetActive(true);
-                dashboard_MobileObj.gameSelectionContainerObj.toggleDeal2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;
+                DealTextChange();
                 if (dashboard_MobileObj.gameSelectionContainerObj.selectedDealsCount.Equals("2")) // 2 Deal
                 {
                     dashboard_MobileObj.gameSelectionContainerObj.toggleDeal2.GetComponentInChildren<Text>().color = KpConstants.Colors.TOGGLE_GAME_SUB_TYPE_CHECK_COLOR;

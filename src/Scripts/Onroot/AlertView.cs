@@ -83,6 +83,7 @@ public class AlertView : MonoBehaviour
     {
         this.TxtMessage.text = pMessage;
         this.BtnOk.GetComponentInChildren<Text>().text = pOkBtnTitle;
+        this.BtnCancel.GetComponentInChildren<Text>().text = pCancelBtnTitle;
         this.BtnOkCallback = pOkCallback;
         this.BtnCancelCallback = pCancelCallback;
         this.BtnOk.gameObject.SetActive(true);
@@ -99,6 +100,7 @@ public class AlertView : MonoBehaviour
         this.TxtMessage.text = pMessage;
         this.BtnOk.GetComponentInChildren<Text>().text = pOkBtnTitle;
         this.BtnOk2.GetComponentInChildren<Text>().text = pOkBtnTitle2;
+        this.BtnCancel.GetComponentInChildren<Text>().text = pCancelBtnTitle;
         this.BtnOkCallback = pOkCallback;
         this.BtnOk2Callback = pOkCallback2;
         this.BtnCancelCallback = pCancelCallback;

@@ -684,7 +684,7 @@ public class CardsContainer : BaseGame
                 }
 
                 Vector3 endPos = DeckCardsContainerObj.GetFinishSlotPosition();
-                CardPickDiscardAnimObj.Start_CardMove_Anim(endPos, endPos, () =>
+                CardPickDiscardAnimObj.Start_CardMove_Anim(startPos, endPos, () =>
                 {
                     UpdateDataOn_DeckCardAnim_Finished(TargetCard);
 

@@ -983,7 +983,7 @@ public class KpConstants
 
 	public class Colors
 	{
-		public static Color PLAYER_DROPPED_COLOR = new Color(169, 169, 169, 0.5f);
+		public static Color PLAYER_DROPPED_COLOR = new Color(169f / 255f, 169f / 255f, 169f / 255f, 0.5f);
 
 		public static Color TOGGLE_TEXT_COLOR = new Color(94f / 255f, 0, 0, 255);
 

@@ -1,4 +1,5 @@
-// Stand-in for Unity's UnityEngine.UI Toggle (plain, nothing drawn): isOn, onValueChanged raised when isOn changes,
+// Stand-in for Unity's UnityEngine.UI Toggle (plain, nothing drawn): isOn, onValueChanged raised when isOn changes
+// (not by SetIsOnWithoutNotify),
 // and ToggleGroup rules (turning one on turns the others of its group off; the last one stays on unless the group
 // allows switching off). OnPointerClick (the host's click) flips isOn when active and interactable. group is
 // [NonSerialized]: the engine's wiring does not fill it; the host's scene tables (or code) assign it; Instantiate
@@ -67,21 +68,29 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get { return m_IsOn; }
-            set
+            set { Set(value, true); }
+        }
+
+        public void SetIsOnWithoutNotify(bool value)
+        {
+            Set(value, false);
+        }
+
+        private void Set(bool value, bool sendCallback)
+        {
+            if (m_IsOn == value)
+                return;
+            m_IsOn = value;
+            if (m_Group != null && m_Group.IsActive() && IsActive())
             {
-                if (m_IsOn == value)
-                    return;
-                m_IsOn = value;
-                if (m_Group != null && m_Group.IsActive() && IsActive())
+                if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
                 {
-                    if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
-                    {
-                        m_IsOn = true;
-                        m_Group.NotifyToggleOn(this);
-                    }
+                    m_IsOn = true;
+                    m_Group.NotifyToggleOn(this);
                 }
-                onValueChanged.Invoke(m_IsOn);
             }
+            if (sendCallback)
+                onValueChanged.Invoke(m_IsOn);
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)

@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.UI ToggleGroup (plain, nothing drawn): the registered (active and enabled) toggles
-// whose group is this one; turning one on turns the others off, and the last one on stays on unless allowSwitchOff.
+// whose group is this one; turning one on turns the others off, and the last one on stays on unless allowSwitchOff
+// (SetAllTogglesOff turns them all off).
 // (No EnsureValidState at Start: the states the host's tables give are kept, as in Unity 2018.)
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -45,6 +46,17 @@ namespace UnityEngine.UI
                     continue;
                 toggles[i].isOn = false;
             }
+        }
+
+        // As Unity: every toggle of the group off, whether or not the group allows switching off.
+        public void SetAllTogglesOff()
+        {
+            bool oldAllowSwitchOff = m_AllowSwitchOff;
+            m_AllowSwitchOff = true;
+            Toggle[] toggles = m_Toggles.ToArray();
+            for (int i = 0; i < toggles.Length; i++)
+                toggles[i].isOn = false;
+            m_AllowSwitchOff = oldAllowSwitchOff;
         }
 
         public bool AnyTogglesOn()

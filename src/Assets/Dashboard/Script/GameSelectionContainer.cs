@@ -194,6 +194,9 @@ public class GameSelectionContainer : KpBaseMono
         btnClearFilters.onClick.AddListener(() =>
         {
             KpSoundManager.Instance.Play_AS_Click();
+            toggleGroupPlayers.SetAllTogglesOff();
+            toggleGroupPoolGame.SetAllTogglesOff();
+            toggleGroupDealGame.SetAllTogglesOff();
             ResetAllGameFilters();
             showGameList();
         });

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Drop_And_Go_Popup_Scripts : MonoBehaviour
+public class Drop_Go_Popup : MonoBehaviour
 {
     public Button btnClose;
     public GameObject DropPopup;

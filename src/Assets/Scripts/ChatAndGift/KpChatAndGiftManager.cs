@@ -29,6 +29,7 @@ public class KpChatAndGiftManager : MonoBehaviour
         {
             //Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of this manager.
             Destroy(gameObject);
+            return;
         }
 
         //Sets this to not be destroyed when reloading scene

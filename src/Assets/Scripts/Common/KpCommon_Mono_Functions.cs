@@ -58,6 +58,7 @@ public class KpCommon_Mono_Functions : MonoBehaviour
     {
         yield return new WaitForSeconds(time);
         pTask?.Invoke(this);
+        Destroy(this);
     }
 
     Action<Sprite> ImgDownloadCallback;
@@ -230,6 +231,12 @@ public class KpCommon_Mono_Functions : MonoBehaviour
             // 2. Wait until it is finished downloading
             yield return www;
 
+            if (!String.IsNullOrEmpty(www.error))
+            {
+                AudioDownloadCallback(null, pUrl);
+                yield break;
+            }
+
             audioSource.clip = www.GetAudioClipCompressed();
 
             CachedAudio cacheditem = new CachedAudio();
@@ -248,6 +255,7 @@ public class KpCommon_Mono_Functions : MonoBehaviour
     Action<int> SecondsCounterCallback;
     bool IsCounter;
     int Counter;
+    Coroutine CounterCoroutine;
 
     public static void StartSecondsCounter(GameObject Obj, Action<int> pCallback)
     {
@@ -256,15 +264,16 @@ public class KpCommon_Mono_Functions : MonoBehaviour
 
         kp.IsCounter = true;
         kp.Counter = 0;
-        kp.StartCoroutine(kp.SecondsCounter());
+        kp.CounterCoroutine = kp.StartCoroutine(kp.SecondsCounter());
     }
     public static void StopSecondsCounter(GameObject Obj)
     {
-        KpCommon_Mono_Functions kp = Obj.GetComponent<KpCommon_Mono_Functions>();
+        KpCommon_Mono_Functions kp = Obj.GetComponents<KpCommon_Mono_Functions>().FirstOrDefault(item => item.IsCounter);
         if (kp != null)
         {
-            kp.StopCoroutine(kp.SecondsCounter());
+            kp.StopCoroutine(kp.CounterCoroutine);
             kp.IsCounter = false;
+            Destroy(kp);
         }
     }
     IEnumerator SecondsCounter()
@@ -332,6 +341,7 @@ public class KpCommon_Mono_Functions : MonoBehaviour
         {
             action(true);
         }
+        www.Dispose();
     }
 
     public static Color ToColor(String color)

@@ -211,7 +211,7 @@ public class PlayerContainer : BaseGame
         }
         if (senderPlayer != null)
         {
-            if (chatMsgResponse.responsePacket.sendToAll || (senderPlayer != null && senderPlayer.recordId.Equals(Get_Self_Player().recordId)) || (receiverPlayer != null && receiverPlayer.recordId.Equals(Get_Self_Player().recordId)))
+            if (chatMsgResponse.responsePacket.sendToAll || (senderPlayer != null && senderPlayer.recordId.Equals(KpGlobalData.Get_Self_RecordId())) || (receiverPlayer != null && receiverPlayer.recordId.Equals(KpGlobalData.Get_Self_RecordId())))
             {
                 senderPlayer.TxtBuble.gameObject.SetActive(true);
                 senderPlayer.TxtBuble.TxtMsg.text = chatMsgResponse.responsePacket.msg;
@@ -252,7 +252,7 @@ public class PlayerContainer : BaseGame
         }
         if (senderPlayer != null)
         {
-            if (giftMsgResponse.responsePacket.sendToAll || (senderPlayer != null && senderPlayer.recordId.Equals(Get_Self_Player().recordId)) || (receiverPlayer != null && receiverPlayer.recordId.Equals(Get_Self_Player().recordId)))
+            if (giftMsgResponse.responsePacket.sendToAll || (senderPlayer != null && senderPlayer.recordId.Equals(KpGlobalData.Get_Self_RecordId())) || (receiverPlayer != null && receiverPlayer.recordId.Equals(KpGlobalData.Get_Self_RecordId())))
             {
                 if (giftMsgResponse.responsePacket.sendToAll)
                 {
@@ -590,7 +590,7 @@ public class PlayerContainer : BaseGame
         var newTurnPlayer = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.tableChairList.GetTurnPlayer();
         foreach (Player player in PlayerList)
         {
-            if (player.recordId.Equals(newTurnPlayer.userDetails.access_token))
+            if (player.recordId != null && player.recordId.Equals(newTurnPlayer.userDetails.access_token))
             {
                 player.SetTurn();
             }
@@ -642,7 +642,7 @@ public class PlayerContainer : BaseGame
     {
         foreach (Player player in PlayerList)
         {
-            if (player.recordId.Equals(pRecordId))
+            if (player.recordId != null && player.recordId.Equals(pRecordId))
             {
                 return player;
             }
@@ -654,7 +654,7 @@ public class PlayerContainer : BaseGame
         string selfPlayerAccesToken = KpGlobalData.PlayerInfoData.responsePacket.access_token;
         foreach (Player player in PlayerList)
         {
-            if (player.recordId.Equals(selfPlayerAccesToken))
+            if (player.recordId != null && player.recordId.Equals(selfPlayerAccesToken))
             {
                 return player;
             }

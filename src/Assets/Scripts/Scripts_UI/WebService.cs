@@ -37,6 +37,7 @@ public class WebService : MonoBehaviour {
         {
             Callback(false, wwwPostRequest.error);
         }
+        wwwPostRequest.Dispose();
     }
 
     IEnumerator postWWW(string url, string json)
@@ -57,5 +58,6 @@ public class WebService : MonoBehaviour {
         {
             Callback(false , wwwPostRequest.error);
         }
+        wwwPostRequest.Dispose();
     }
 }

@@ -50,6 +50,7 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.sound = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.sound = 1;
+                    toggleAudio.SetIsOnWithoutNotify(!args0);
                     return;
                 }
             });
@@ -81,6 +82,7 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.vibrate = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.vibrate = 1;
+                    toggleVibration.SetIsOnWithoutNotify(!args0);
                     return;
                 }
             });
@@ -113,6 +115,7 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.showChips = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.showChips = 1;
+                    toggleShowChips.SetIsOnWithoutNotify(!args0);
                     return;
                 }
             });

@@ -69,6 +69,8 @@ public class SlideBanner : KpBaseMono
     }
     void SetData()
     {
+        foreach (Transform child in scrollContainerObj.transform)
+            Destroy(child.gameObject);
         scrollContainerObj.transform.DetachChildren();
         for (int i = 0; i < promoBannerItems.Count; i++)
         {
@@ -107,7 +109,10 @@ public class SlideBanner : KpBaseMono
     }
     void OnRectTransformDimensionsChange()
     {
-        horizontalScrollSnapObj.RemoveAllChildren(out _);
+        GameObject[] removedChildren;
+        horizontalScrollSnapObj.RemoveAllChildren(out removedChildren);
+        foreach (GameObject child in removedChildren)
+            Destroy(child);
 
         // De-activate & re-activate @HorizontalScrollSnap to initialize it properly.
 

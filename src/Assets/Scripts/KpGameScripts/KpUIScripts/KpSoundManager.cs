@@ -24,7 +24,10 @@ public class KpSoundManager : MonoBehaviour
     {
         if (KpGlobalData.PlayerInfoData != null && KpGlobalData.PlayerInfoData.responsePacket != null)
         {
-            KpGlobalData.PlayerInfoData.responsePacket.getSound();
+            if (KpGlobalData.PlayerInfoData.responsePacket.getSound())
+            {
+                AS_Click.Play();
+            }
         }
     }
 

@@ -270,6 +270,10 @@ public class ButtonStats : BaseGame
             {
                 BtnGroup.gameObject.SetActive(true);
             }
+            else
+            {
+                BtnGroup.gameObject.SetActive(false);
+            }
         }
         else
         {

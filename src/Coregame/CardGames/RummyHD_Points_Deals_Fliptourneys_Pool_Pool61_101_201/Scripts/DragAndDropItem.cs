@@ -61,7 +61,8 @@ public class DragAndDropItem : BaseGame, IBeginDragHandler, IDragHandler, IEndDr
 
 
                 var imgCutJoker = this.GetComponent<Card>().ImgCutJoker1;
-                imgCutJoker.color = new Color(imgCutJoker.color.r, imgCutJoker.color.g, imgCutJoker.color.b, 0.5f);
+                if (this.GetComponent<Card>().cardModel.isCutJoker)
+                    imgCutJoker.color = new Color(imgCutJoker.color.r, imgCutJoker.color.g, imgCutJoker.color.b, 0.5f);
 
                 var imgBtnCard = this.GetComponent<Card>().BtnCard.GetComponent<UnityEngine.UI.Image>();
                 imgBtnCard.color = new Color(imgBtnCard.color.r, imgBtnCard.color.g, imgBtnCard.color.b, 0.5f);
@@ -189,5 +190,6 @@ public class DragAndDropItem : BaseGame, IBeginDragHandler, IDragHandler, IEndDr
     private void OnDisable()
     {
         ResetConditions();
+        isDragging = false;
     }
 }

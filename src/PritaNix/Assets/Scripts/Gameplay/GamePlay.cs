@@ -65,6 +65,7 @@ public class GamePlay : KpBaseMono
         KpServerManager.Instance.ReJoinCallback = ReJoinCallback;
         KpServerManager.Instance.ManualSpitCallback = ManualSpitCallback;
 
+        BtnLeaveTable.onClick.RemoveAllListeners();
         BtnLeaveTable.onClick.AddListener(() =>
         {
             KpSoundManager.Instance.Play_AS_Click();
@@ -81,6 +82,7 @@ public class GamePlay : KpBaseMono
             });
         });
       
+        BtnUserDiscardedCards.onClick.RemoveAllListeners();
         BtnUserDiscardedCards.onClick.AddListener(() =>
         {
             KpSoundManager.Instance.Play_AS_Click();
@@ -88,6 +90,7 @@ public class GamePlay : KpBaseMono
         });
 
         
+        CardsContainerObj.DeckCardsContainerObj.BtnClosedDeck.onClick.RemoveAllListeners();
         CardsContainerObj.DeckCardsContainerObj.BtnClosedDeck.onClick.AddListener(() =>
         {
             buttonStats.CheckConnectivity((arg) =>
@@ -99,6 +102,7 @@ public class GamePlay : KpBaseMono
             });
         });
         
+        CardsContainerObj.DeckCardsContainerObj.BtnOpenDeck.onClick.RemoveAllListeners();
         CardsContainerObj.DeckCardsContainerObj.BtnOpenDeck.onClick.AddListener(() =>
         {
             buttonStats.CheckConnectivity((arg) =>
@@ -110,6 +114,7 @@ public class GamePlay : KpBaseMono
             });
         });
 
+        CardsContainerObj.BtnSendMeldCards.onClick.RemoveAllListeners();
         CardsContainerObj.BtnSendMeldCards.onClick.AddListener(() =>
         {
             KpCommon_Mono_Functions.DestroyAlert();
@@ -126,6 +131,7 @@ public class GamePlay : KpBaseMono
            
         });
 
+        BtnOpenLeftDrawer.onClick.RemoveAllListeners();
         BtnOpenLeftDrawer.onClick.AddListener(() =>
         {
             KpSoundManager.Instance.Play_AS_Click();

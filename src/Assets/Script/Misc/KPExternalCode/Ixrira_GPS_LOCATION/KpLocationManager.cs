@@ -54,12 +54,14 @@ public class KpLocationManager : MonoBehaviour
 
         if (maxWait < 1)
         {
+            Input.location.Stop();
             isLocationUpdating = false;
             yield break;
         }
 
         if (Input.location.status == LocationServiceStatus.Failed)
         {
+            Input.location.Stop();
             isLocationUpdating = false;
             yield break;
         }

@@ -150,6 +150,7 @@ public class KpServerManager : MonoBehaviour
         else if (Instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);
@@ -165,6 +166,7 @@ public class KpServerManager : MonoBehaviour
     {
         if (sfs != null)
         {
+            sfs.Disconnect();
             sfs.RemoveAllEventListeners();
             sfs = null;
         }
@@ -411,6 +413,7 @@ public class KpServerManager : MonoBehaviour
         catch
         {
             Debug.Log("Login Exception");
+            OnSFSLoginError(null);
         }
     }
 
@@ -538,7 +541,7 @@ public class KpServerManager : MonoBehaviour
         LoginSignUpCallback?.Invoke(false, 2, p);
         if (OnSFSLoginCallback != null)
         {
-            OnSFSLoginCallback.Invoke(true);
+            OnSFSLoginCallback.Invoke(false);
         }
     }
 
@@ -780,7 +783,7 @@ Application.ExternalEval("OnAppExit()");
             }
             else if (component.Equals("TOURNAMENT_STATUS_CHANGED"))
             {
-                TournamentEventCallback();
+                TournamentEventCallback?.Invoke();
             }
         }
         else if (cmd.Equals("JOIN_UN_JOIN_TOURNAMENT"))

@@ -196,21 +196,21 @@ public class SignUp : KpBaseMono
             {
                 OTP1.Select();
             }
-            if (Input.GetKeyDown(KeyCode.Return))
-            {
-                KpSoundManager.Instance.Play_AS_Click();
+        }
+        if (Input.GetKeyDown(KeyCode.Return))
+        {
+            KpSoundManager.Instance.Play_AS_Click();
 
-                SignUpRequest request = new SignUpRequest();
-                request.username = IFUserName.text;
-                request.password = IFPassword.text;
-                request.email = IFEmail.text;
-                request.mobileNumber = IFMobile.text;
-                request.referralCode = IFReferral.text;
-                request.otp = OTP1.text;
-                request.dob = btnDOB.GetComponentInChildren<Text>().text;
+            SignUpRequest request = new SignUpRequest();
+            request.username = IFUserName.text;
+            request.password = IFPassword.text;
+            request.email = IFEmail.text;
+            request.mobileNumber = IFMobile.text;
+            request.referralCode = IFReferral.text;
+            request.otp = OTP1.text;
+            request.dob = btnDOB.GetComponentInChildren<Text>().text;
 
-                SignUpCallback(request);
-            }
+            SignUpCallback(request);
         }
 
         if (Input.GetKeyDown(KeyCode.Escape))

@@ -31,7 +31,7 @@ public class CutForSeatContainer : BaseGame {
         KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 0.1f, delegate (KpCommon_Mono_Functions kpObj) {
             Destroy(kpObj);
             PlayCutForSeatCardAnim();
-            string message = cutForSeatWinner.tvUserName.text.ToUpper() + " won the toss and will play first.";
+            string message = cutForSeatWinner != null ? cutForSeatWinner.tvUserName.text.ToUpper() + " won the toss and will play first." : "";
             if (cutForSeatWinner != null && cutForSeatWinner.recordId.Equals(KpGlobalData.Get_Self_RecordId())) {
                 message = "YOU  won the toss and will play first.";
             }
@@ -51,7 +51,8 @@ public class CutForSeatContainer : BaseGame {
     }
 
     public void PlayDistributeCutForSeatCardAnim_Finished() {
-        cutForSeatWinner.CutForSeatCard.StartGlowAnim();
+        if (cutForSeatWinner != null)
+            cutForSeatWinner.CutForSeatCard.StartGlowAnim();
     }
 
     public void StopAnim() {

@@ -17,6 +17,8 @@ public class TournamentListResponse : BaseDataModel
         public string tournament_start_time;
         public string registration_start_date;
         public string registration_start_time;
+        public string registration_end_date;
+        public string registration_end_time;
         public string entry_type;
         public string entry_value;
         public string expected_prize_amount;
