@@ -288,8 +288,7 @@ public class KpCommon_Mono_Functions : MonoBehaviour
 
     public static GameObject LoadPrefab(String pResourceName)
     {
-        GameObject perfab = Resources.Load("prefabs/" + pResourceName) as GameObject;
-        return perfab;
+        return Resources.Load("prefabs/" + pResourceName) as GameObject;
     }
     public static Sprite LoadCard(String pResourceName)
     {
@@ -401,8 +400,8 @@ public class KpCommon_Mono_Functions : MonoBehaviour
 
     public static void DestroyLoader()
     {
-        Loading[] alerts = GameObject.FindObjectsOfType<Loading>();
-        foreach (Loading item in alerts)
+        Loading[] loaders = GameObject.FindObjectsOfType<Loading>();
+        foreach (Loading item in loaders)
         {
             KpCommon_Mono_Functions.Hide(item.gameObject, true);
         }
@@ -428,8 +427,8 @@ public class KpCommon_Mono_Functions : MonoBehaviour
 
     public static void DestroyPointGameScoreBoard()
     {
-        PointGameScoreBoard[] navigations = GameObject.FindObjectsOfType<PointGameScoreBoard>();
-        foreach (PointGameScoreBoard item in navigations)
+        PointGameScoreBoard[] scoreBoards = GameObject.FindObjectsOfType<PointGameScoreBoard>();
+        foreach (PointGameScoreBoard item in scoreBoards)
         {
             KpCommon_Mono_Functions.Hide(item.gameObject, true);
         }
@@ -437,8 +436,8 @@ public class KpCommon_Mono_Functions : MonoBehaviour
 
     public static void DestroyDiscardedCards()
     {
-        DiscardedCards[] navigations = GameObject.FindObjectsOfType<DiscardedCards>();
-        foreach (DiscardedCards item in navigations)
+        DiscardedCards[] discardedCards = GameObject.FindObjectsOfType<DiscardedCards>();
+        foreach (DiscardedCards item in discardedCards)
         {
             KpCommon_Mono_Functions.Hide(item.gameObject, true);
         }

@@ -35,36 +35,36 @@ public class NetworkSignalContainer : MonoBehaviour
 
     public void setNetworkSinalStrength(int lagValue, bool isHostReachable)
     {
-        Sprite sprite_P2PS;
+        Sprite signalSprite;
 
-        if (lagValue > 300 || isHostReachable == false)
+        if (lagValue > KpConstants.NETWORK_STRENGTH_VALUE_1 || isHostReachable == false)
         {
-            sprite_P2PS = ArrSignalSprite[0];
+            signalSprite = ArrSignalSprite[0];
         }
-        else if (lagValue > 150)
+        else if (lagValue > KpConstants.NETWORK_STRENGTH_VALUE_2)
         {
-            sprite_P2PS = ArrSignalSprite[1];
+            signalSprite = ArrSignalSprite[1];
         }
-        else if (lagValue > 90)
+        else if (lagValue > KpConstants.NETWORK_STRENGTH_VALUE_3)
         {
-            sprite_P2PS = ArrSignalSprite[2];
+            signalSprite = ArrSignalSprite[2];
         }
         else
         {
-            sprite_P2PS = ArrSignalSprite[3];
+            signalSprite = ArrSignalSprite[3];
         }
-        ImgSignal.sprite = sprite_P2PS;
+        ImgSignal.sprite = signalSprite;
 
-        Sprite sprite_GSC;
+        Sprite connectionSprite;
 
         if (isHostReachable == false)
         {
-            sprite_GSC = ArrGameServerConnectionSprite[0];
+            connectionSprite = ArrGameServerConnectionSprite[0];
         }
         else
         {
-            sprite_GSC = ArrGameServerConnectionSprite[1];
+            connectionSprite = ArrGameServerConnectionSprite[1];
         }
-        ImgGameServerConnection.sprite = sprite_GSC;
+        ImgGameServerConnection.sprite = connectionSprite;
     }
 }

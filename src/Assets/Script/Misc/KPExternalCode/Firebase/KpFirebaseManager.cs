@@ -60,7 +60,7 @@ public class KpFirebaseManager : MonoBehaviour
                     {
                         if (e.Message.Notification.Body.Length > 0)
                         {
-                            SplashNotificationIdentify();
+                            ShowSplashNotification();
                             TxtDescription.text = e.Message.Notification.Body;
                         }
                     }
@@ -69,7 +69,7 @@ public class KpFirebaseManager : MonoBehaviour
         }
     }
 
-    void SplashNotificationIdentify()
+    void ShowSplashNotification()
     {
         if (Screen.orientation == ScreenOrientation.Portrait)
         {

@@ -79,13 +79,13 @@ public class KpLocationManager : MonoBehaviour
 
     public bool hasUserAuthorizedPermission_Request_If_Not()
     {
-        bool flag = true;
+        bool hasPermission = true;
         if (!Permission.HasUserAuthorizedPermission(Permission.FineLocation))
         {
-            flag = false;
+            hasPermission = false;
             Permission.RequestUserPermission(Permission.FineLocation);
         }
-        return flag;
+        return hasPermission;
     }
 
     public bool isLocationAllowedInDeviceSettings()
