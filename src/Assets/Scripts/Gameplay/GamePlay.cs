@@ -63,7 +63,7 @@ public class GamePlay : KpBaseMono
         buttonStats.GamePlayObj = this;
 
         KpServerManager.Instance.ReJoinCallback = ReJoinCallback;
-        KpServerManager.Instance.ManualSpitCallback = ManualSpitCallback;
+        KpServerManager.Instance.ManualSplitCallback = ManualSplitCallback;
 
         BtnLeaveTable.onClick.RemoveAllListeners();
         BtnLeaveTable.onClick.AddListener(() =>
@@ -481,7 +481,7 @@ public class GamePlay : KpBaseMono
         KpCommon_Mono_Functions.ExecuteAfterTime(buttonStats.gameObject, 0.1f, (kpObj) =>
         {
             buttonStats.SetButtonStates();
-            KpCommon_Mono_Functions.ExecuteAfterTime(buttonStats.gameObject, 1f, (kpObj1) => {
+            KpCommon_Mono_Functions.ExecuteAfterTime(buttonStats.gameObject, 1f, (runningCheckTimer) => {
                 
                 if (CardsContainerObj.UserCardsContainerObj.gameObject.activeSelf)
                 {
@@ -507,12 +507,12 @@ public class GamePlay : KpBaseMono
 
     public void BtnCardUpClickCallback(Card pCard)
     {
-        GameObject[] obj = GameObject.FindGameObjectsWithTag("CARD_SELECTED");
-        if (obj.Length!=0) 
+        GameObject[] selectedCardObjs = GameObject.FindGameObjectsWithTag("CARD_SELECTED");
+        if (selectedCardObjs.Length!=0) 
         {
             //get the card selected in the array //
-            Card temp = obj[0].GetComponent<Card>();
-            BtnCardClickCallback(temp);
+            Card selectedCard = selectedCardObjs[0].GetComponent<Card>();
+            BtnCardClickCallback(selectedCard);
         }
         KpCommon_Mono_Functions.ExecuteAfterTime(buttonStats.gameObject, 0.1f, (kpObj) =>
         {
@@ -593,11 +593,11 @@ public class GamePlay : KpBaseMono
         });
     }
 
-    private void ManualSpitCallback(ManualSpitResponse response)
+    private void ManualSplitCallback(ManualSplitResponse response)
     {
         if(response.errorCode=="0")
         {
-            ManualSpitRequest model = new ManualSpitRequest();
+            ManualSplitRequest model = new ManualSplitRequest();
             model.USER_ID = KpGlobalData.Get_Self_RecordId();
             model.GAME_TYPE = GameDetails.gameType;
             model.TABLE_ID = TableId;
@@ -606,12 +606,12 @@ public class GamePlay : KpBaseMono
             {
                 alertView.Hide(true);
                 model.ACCEPT_FLAG = true;
-                KpServerManager.Instance.ManualSpitRequest(model);
+                KpServerManager.Instance.ManualSplitRequest(model);
             }, () =>
             {
                 alertView.Hide(true);
                 model.ACCEPT_FLAG = false;
-                KpServerManager.Instance.ManualSpitRequest(model);
+                KpServerManager.Instance.ManualSplitRequest(model);
             });
         }
         else

@@ -80,7 +80,7 @@ public class KpServerManager : MonoBehaviour
     Action<SwitchTableResponse> SwitchTableCallback;
 
     /* request and response - MANUAL SPLIT */
-    public Action<ManualSpitResponse> ManualSpitCallback;
+    public Action<ManualSplitResponse> ManualSplitCallback;
 
     /* request and response - REJOIN */
     public Action<ReJoinResponse> ReJoinCallback;
@@ -267,7 +267,7 @@ public class KpServerManager : MonoBehaviour
         Init();
         ConfigData cfg = new ConfigData();
         cfg.Host = "game-server.example";
-        cfg.Port = Convert.ToInt32(9933);
+        cfg.Port = KpConstants.ServerDetails.TcpPort;
         cfg.Zone = "ValsaTraZone";
         cfg.Debug = true;
         sfs.Connect(cfg);
@@ -471,7 +471,7 @@ public class KpServerManager : MonoBehaviour
         /* if user connected to server, if yes then show relay msg screen */
         if (LoginSignUpCallback != null)
         {
-            LoginSignUpCallback?.Invoke(true, 200, null);
+            LoginSignUpCallback?.Invoke(true, KpConstants.ResultCode.SUCCESS, null);
         }
     }
 
@@ -515,13 +515,13 @@ public class KpServerManager : MonoBehaviour
                 KpGlobalData.PlayerInfoData = playerInfoResponse;
                 KpPrefs.Set_LoggedInUserData(KpGlobalData.PlayerInfoData);
 
-                LoginSignUpCallback?.Invoke(true, 200, playerInfoResponse);
+                LoginSignUpCallback?.Invoke(true, KpConstants.ResultCode.SUCCESS, playerInfoResponse);
             }
             else
             {
                 SFSLogoutRequest(() =>
                 {
-                    LoginSignUpCallback?.Invoke(false, 2, playerInfoResponse);
+                    LoginSignUpCallback?.Invoke(false, KpConstants.ResultCode.LOGIN_ERROR, playerInfoResponse);
                 }, true);
             }
         }
@@ -538,7 +538,7 @@ public class KpServerManager : MonoBehaviour
         PlayerInfoResponse p = new PlayerInfoResponse();
         p.errorCode = "1";
         p.message = "Login error";
-        LoginSignUpCallback?.Invoke(false, 2, p);
+        LoginSignUpCallback?.Invoke(false, KpConstants.ResultCode.SFS_LOGIN_ERROR, p);
         if (OnSFSLoginCallback != null)
         {
             OnSFSLoginCallback.Invoke(false);
@@ -696,9 +696,7 @@ Application.ExternalEval("OnAppExit()");
         }
         else if (cmd.Equals("GAME_TABLE_EVENT"))
         {
-            string JsonData = ((ISFSObject)pEvent.Params["params"]).GetText("RESPONSE_PACKET");
-            GameTableResponse model = (GameTableResponse)BaseDataModel.ToObj_FromJson(JsonData, typeof(GameTableResponse));
-            model = (GameTableResponse)BaseDataModel.ToObj_FromJson(JsonData, typeof(GameTableResponse));
+            GameTableResponse model = (GameTableResponse)BaseDataModel.ToObj_FromJson(((ISFSObject)pEvent.Params["params"]).GetText("RESPONSE_PACKET"), typeof(GameTableResponse));
             GameTableResponseCallback?.Invoke(model);
         }
         else if (cmd.Equals("GET_JOIN_GAME_LIST"))
@@ -743,8 +741,8 @@ Application.ExternalEval("OnAppExit()");
         }
         else if (cmd.Equals("MANUAL_SPLIT"))
         {
-            ManualSpitResponse model = (ManualSpitResponse)BaseDataModel.ToObj_FromJson(((ISFSObject)pEvent.Params["params"]).GetText("RESPONSE_PACKET"), typeof(ManualSpitResponse));
-            ManualSpitCallback?.Invoke(model);
+            ManualSplitResponse model = (ManualSplitResponse)BaseDataModel.ToObj_FromJson(((ISFSObject)pEvent.Params["params"]).GetText("RESPONSE_PACKET"), typeof(ManualSplitResponse));
+            ManualSplitCallback?.Invoke(model);
         }
         else if (cmd.Equals("REJOIN"))
         {
@@ -769,19 +767,19 @@ Application.ExternalEval("OnAppExit()");
         else if (cmd.Equals("TOURNAMENT_DATA"))
         {
             ISFSObject payload = (ISFSObject)pEvent.Params["params"];
-            string payLoad_Research_data = payload.GetText("RESPONSE_PACKET");
-            string component = payload.GetText("TOURNAMENT_DATA_EVENT_SUBTYPE");
-            if (component.Equals("TOURNAMENT_TYPE"))
+            string responsePacketString = payload.GetText("RESPONSE_PACKET");
+            string subType = payload.GetText("TOURNAMENT_DATA_EVENT_SUBTYPE");
+            if (subType.Equals("TOURNAMENT_TYPE"))
             {
-                TournamentResponse model = (TournamentResponse)BaseDataModel.ToObj_FromJson(payLoad_Research_data, typeof(TournamentResponse));
+                TournamentResponse model = (TournamentResponse)BaseDataModel.ToObj_FromJson(responsePacketString, typeof(TournamentResponse));
                 TournamentCallback?.Invoke(model);
             }
-            else if (component.Equals("TOURNAMENT_LIST"))
+            else if (subType.Equals("TOURNAMENT_LIST"))
             {
-                TournamentListResponse model = (TournamentListResponse)BaseDataModel.ToObj_FromJson(payLoad_Research_data, typeof(TournamentListResponse));
+                TournamentListResponse model = (TournamentListResponse)BaseDataModel.ToObj_FromJson(responsePacketString, typeof(TournamentListResponse));
                 TournamentListCallback?.Invoke(model);
             }
-            else if (component.Equals("TOURNAMENT_STATUS_CHANGED"))
+            else if (subType.Equals("TOURNAMENT_STATUS_CHANGED"))
             {
                 TournamentEventCallback?.Invoke();
             }
@@ -1094,7 +1092,7 @@ Application.ExternalEval("OnAppExit()");
         sfs.Send(request);
     }
 
-    public void ManualSpitRequest(ManualSpitRequest model)
+    public void ManualSplitRequest(ManualSplitRequest model)
     {
         ISFSObject requestParam = model.ToISFSObj();
         requestParam.PutUtfString("GAME_TYPE", KpGlobalData.GameType);

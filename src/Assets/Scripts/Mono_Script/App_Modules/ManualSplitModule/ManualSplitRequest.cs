@@ -4,7 +4,7 @@ using System;
 using Sfs2X.Entities.Data;
 
 [System.Serializable]
-public class ManualSpitRequest : BaseDataModel {
+public class ManualSplitRequest : BaseDataModel {
     public string USER_ID = "";
 
     public string TABLE_ID = "";

@@ -5,7 +5,7 @@ using System;
 using Sfs2X.Entities.Data;
 
 [System.Serializable]
-public class ManualSpitResponse : BaseDataModel
+public class ManualSplitResponse : BaseDataModel
 {
     public string errorCode;
     public string success;
