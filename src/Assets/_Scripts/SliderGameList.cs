@@ -359,8 +359,8 @@ public class SliderGameList : MonoBehaviour
 
     private void UpdateSlider()
     {
-        int dt = sliderGameValuesContainer.transform.childCount;
-        for (int i = 0; i < dt; i++)
+        int childCount = sliderGameValuesContainer.transform.childCount;
+        for (int i = 0; i < childCount; i++)
         {
             Destroy(sliderGameValuesContainer.transform.GetChild(i).gameObject);
         }

@@ -136,9 +136,7 @@ public class MenuContainer : BaseDashboard, ITableViewDataSource, ITableViewDele
 
     public float SizeForRowInTableView(TableView tableView, int row)
     {
-        float height = 0;
-        height = UnityEngine.Random.Range(cellRect.height, cellRect.height);
-        return height;
+        return UnityEngine.Random.Range(cellRect.height, cellRect.height);
     }
 
     public void TableViewDidHighlightCellForRow(TableView tableView, int row)

@@ -47,9 +47,7 @@ public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
 
     public float SizeForRowInTableView(TableView tableView, int row)
     {
-        float height = 0;
-        height = UnityEngine.Random.Range(cellRect.height, cellRect.height);
-        return height;
+        return UnityEngine.Random.Range(cellRect.height, cellRect.height);
     }
 
     public TableViewCell CellForRowInTableView(TableView tableView, int row)
@@ -57,21 +55,21 @@ public class MyJoinedGame : KpBaseMono, ITableViewDataSource, ITableViewDelegate
         MyGamesCell cell = tableView.ReusableCellForRow("MyGamesCell", row) as MyGamesCell;
         var rowModel = joinedGameList[row];
         cell.btnGameType.GetComponentInChildren<Text>().text = "ID - #" + rowModel.tableId + " - " + rowModel.responsePacket.gameTitle;
-        string tap = "None";
+        string gameDescription = "None";
         if (rowModel.responsePacket.gameSubType.Equals("Deals"))
         {
-            tap = "(" + rowModel.responsePacket.seats + "p - Best of " + rowModel.responsePacket.deals + " - Rs " + rowModel.responsePacket.getEntryFee() + ")";
+            gameDescription = "(" + rowModel.responsePacket.seats + "p - Best of " + rowModel.responsePacket.deals + " - Rs " + rowModel.responsePacket.getEntryFee() + ")";
         }
         else if (rowModel.responsePacket.gameSubType.Equals("Points"))
         {
-            tap = "(" + rowModel.responsePacket.seats + "p -  " + rowModel.responsePacket.pointValue + "pts)";
+            gameDescription = "(" + rowModel.responsePacket.seats + "p -  " + rowModel.responsePacket.pointValue + "pts)";
         }
         else if (rowModel.responsePacket.gameSubType.Equals("Pool"))
         {
-            tap = "(" + rowModel.responsePacket.seats + "p - " + rowModel.responsePacket.poolGameType + " - Rs " + rowModel.responsePacket.getEntryFee() + ")";
+            gameDescription = "(" + rowModel.responsePacket.seats + "p - " + rowModel.responsePacket.poolGameType + " - Rs " + rowModel.responsePacket.getEntryFee() + ")";
         }
 
-        cell.btnGameDes.GetComponentInChildren<Text>().text = tap;
+        cell.btnGameDes.GetComponentInChildren<Text>().text = gameDescription;
         cell.btnGameDes.gameObject.SetActive(true);
         cell.btnAction.onClick.RemoveAllListeners();
         cell.btnAction.onClick.AddListener(() =>

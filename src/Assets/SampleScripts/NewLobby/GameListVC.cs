@@ -18,8 +18,8 @@ public class GameListVC : KpBaseMono, ITableViewDataSource, ITableViewDelegate
 		SetTableViewDelegate(this, tableView);
 
 		// Cells are registered in table while important changes please change the below prefab.
-		GameObject gameObject = RegisterTableViewCell(tableView, "GameListCell", "GameListCell");
-		cellHeight = gameObject.GetComponent<RectTransform>().rect.height;
+		GameObject cellObject = RegisterTableViewCell(tableView, "GameListCell", "GameListCell");
+		cellHeight = cellObject.GetComponent<RectTransform>().rect.height;
 
 		DelayReloadTable(tableView);
 	}

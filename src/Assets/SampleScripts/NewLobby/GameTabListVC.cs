@@ -17,8 +17,8 @@ public class GameTabListVC : KpBaseMono, ITableViewDataSource, ITableViewDelegat
 		SetTableViewDelegate(this, tableView);
 		
 		// Cells are registered in table while important changes please change the below prefab.
-		GameObject gameObject = RegisterTableViewCell(tableView, "GTabCell", "GTabCell");
-		cellHeight = gameObject.GetComponent<RectTransform>().rect.height;
+		GameObject cellObject = RegisterTableViewCell(tableView, "GTabCell", "GTabCell");
+		cellHeight = cellObject.GetComponent<RectTransform>().rect.height;
 
 		DelayReloadTable(tableView);
 	}

@@ -328,9 +328,9 @@ public class PlayerContainer : BaseGame
                                 }
                             }
 
-                            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 5, obj1 =>
+                            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 5, kpObj =>
                             {
-                                Destroy(obj1);
+                                Destroy(kpObj);
                                     receiverPlayer.giftMoveAnim.Start_GiftMove_Anim(giftImage.transform.position, receiverPlayer.giftBadge.transform.position, () =>
                                 {
                                     gifImage.gameObject.SetActive(false);
@@ -356,13 +356,13 @@ public class PlayerContainer : BaseGame
 
     public void SetPlayers(List<GameTableResponse.Chair> pChairs)
     {
-        int selfPlayer = 0;
+        int selfChairIndex = 0;
         for (var i = 0; i < pChairs.Count; i++)
         {
             GameTableResponse.Chair chair = pChairs[i];
             if (chair != null && chair.player != null && chair.player.userDetails != null && chair.player.userDetails.username.Equals(KpGlobalData.PlayerInfoData.responsePacket.username))
             {
-                selfPlayer = i;
+                selfChairIndex = i;
                 break;
             }
         }
@@ -371,7 +371,7 @@ public class PlayerContainer : BaseGame
         List<GameTableResponse.Chair> emptyList = new List<GameTableResponse.Chair>();
         List<GameTableResponse.Chair> blockedList = new List<GameTableResponse.Chair>();
         List<GameTableResponse.Chair> topHalfChairs = new List<GameTableResponse.Chair>();
-        for (var i = selfPlayer; i < pChairs.Count; i++)
+        for (var i = selfChairIndex; i < pChairs.Count; i++)
         {
             GameTableResponse.Chair chair = pChairs[i];
             if (chair.chairStateEnum.Equals("NONE"))
@@ -388,7 +388,7 @@ public class PlayerContainer : BaseGame
             }
         }
 
-        for (var i = selfPlayer - 1; i >= 0; i--)
+        for (var i = selfChairIndex - 1; i >= 0; i--)
         {
             GameTableResponse.Chair chair = pChairs[i];
             topHalfChairs.Add(chair);

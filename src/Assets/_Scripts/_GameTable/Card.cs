@@ -23,7 +23,6 @@ public class Card : BaseGame {
 
     Transform PreviousParent;                       //used for card swapping
 
-    //STEP-1 : Art to Unity
     void Start() {
         /*
         *   [actual] because both button remain on screen frequently , one small button is added for click
@@ -56,7 +55,7 @@ public class Card : BaseGame {
             }
         });
     }
-    //STEP-3 : Actions than works with STEP-2
+    //Actions than works with the main functions below
     public void DeselectButton()
     {
         tag = "CARD_NOT_SELECTED";
@@ -69,7 +68,7 @@ public class Card : BaseGame {
         GamePlayObj.BtnCardUpClickCallback(this);
     }
 
-    //STEP-2: Main functions complaint with Unity Events
+    //Main functions complaint with Unity Events
     //Create Card
     //Clone Card
     //GetArea

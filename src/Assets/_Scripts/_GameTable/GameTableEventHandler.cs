@@ -467,13 +467,13 @@ public class GameTableEventHandler : BaseGame
         {
 			TimerObj = this.gameObject;
 
-            int extraTime = GameTableResponse.responsePacket.liveGame.timer.elapsedCounter;
+            int elapsedSeconds = GameTableResponse.responsePacket.liveGame.timer.elapsedCounter;
             KpCommon_Mono_Functions.StartSecondsCounter(TimerObj, (int seconds) =>
             {
 				
 				if (this.GameTableResponse != null)
                 {
-                    TimeSpan t = TimeSpan.FromSeconds(seconds + extraTime);
+                    TimeSpan t = TimeSpan.FromSeconds(seconds + elapsedSeconds);
                     string timeString = t.ToString(@"hh\:mm\:ss");
 					GamePlayObj.TxtGameTimer.text =  "TIME : " +timeString;
 				}

@@ -35,11 +35,11 @@ public class CutForSeatContainer : BaseGame {
             if (cutForSeatWinner != null && cutForSeatWinner.recordId.Equals(KpGlobalData.Get_Self_RecordId())) {
                 message = "YOU  won the toss and will play first.";
             }
-            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 1f, delegate (KpCommon_Mono_Functions kpObj1) {
-                Destroy(kpObj1);
+            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 1f, delegate (KpCommon_Mono_Functions showMsgTimer) {
+                Destroy(showMsgTimer);
                 GamePlayObj.InfoMsgObj.Show_With_Msg(message);
-                KpCommon_Mono_Functions.ExecuteAfterTime(gameObject,4f, delegate (KpCommon_Mono_Functions kpObj2) {
-                    Destroy(kpObj2);
+                KpCommon_Mono_Functions.ExecuteAfterTime(gameObject,4f, delegate (KpCommon_Mono_Functions hideMsgTimer) {
+                    Destroy(hideMsgTimer);
                     GamePlayObj.InfoMsgObj.Hide();
                 });
             });
