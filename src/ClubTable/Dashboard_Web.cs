@@ -199,9 +199,9 @@ public class Dashboard_Web : BaseDashboard {
         });
 
         // Filters
-        Toggle_PointsRummy13.onValueChanged.AddListener(delegate(bool arg0) { 
+        Toggle_PointsRummy13.onValueChanged.AddListener(delegate(bool isOn) { 
             KpSoundManager.Instance.Play_AS_Click();
-            if (arg0){
+            if (isOn){
             TxtHeader_Deck.text = "Decks";
             TxtHeader_PointsPrize_Value.text = "Points Value";
             SelectedGameType = "Points";
@@ -213,9 +213,9 @@ public class Dashboard_Web : BaseDashboard {
             }
         });
 
-        Toggle_PoolRummy.onValueChanged.AddListener(delegate(bool arg0) {
+        Toggle_PoolRummy.onValueChanged.AddListener(delegate(bool isOn) {
             KpSoundManager.Instance.Play_AS_Click();
-           if (arg0){
+           if (isOn){
 			TxtHeader_Deck.text = "Type";
 			TxtHeader_PointsPrize_Value.text = "Prize";
             SelectedGameType = "Pool";
@@ -229,9 +229,9 @@ public class Dashboard_Web : BaseDashboard {
 
 
 
-        Toggle_DealRummy.onValueChanged.AddListener(delegate(bool arg0) {
+        Toggle_DealRummy.onValueChanged.AddListener(delegate(bool isOn) {
             KpSoundManager.Instance.Play_AS_Click();
-            if (arg0){
+            if (isOn){
             TxtHeader_Deck.text = "Deals";
             TxtHeader_PointsPrize_Value.text = "Prize";
             SelectedGameType = "Deals";
@@ -245,9 +245,9 @@ public class Dashboard_Web : BaseDashboard {
 
 
 
-        Toggle_BtnPFC.onValueChanged.AddListener(delegate(bool arg0) { 
+        Toggle_BtnPFC.onValueChanged.AddListener(delegate(bool isOn) { 
             KpSoundManager.Instance.Play_AS_Click();
-            if (arg0){
+            if (isOn){
             Toggle_TextPFC.color = Color.white;
             SelectedGameCatType = "Cash";
             RefreshGameList();
@@ -256,9 +256,9 @@ public class Dashboard_Web : BaseDashboard {
                 Toggle_TextPFC.color = Color.black;
             }
         });
-        Toggle_BtnPFF.onValueChanged.AddListener(delegate(bool arg0) {
+        Toggle_BtnPFF.onValueChanged.AddListener(delegate(bool isOn) {
             KpSoundManager.Instance.Play_AS_Click();
-            if (arg0){
+            if (isOn){
 			Toggle_TextPFF.color = Color.white;
 			SelectedGameCatType = "Practice";
 			RefreshGameList ();
@@ -267,9 +267,9 @@ public class Dashboard_Web : BaseDashboard {
 				Toggle_TextPFF.color = Color.black;	
             }
 		});
-        Toggle_BtnTournament.onValueChanged.AddListener(delegate(bool arg0) {
+        Toggle_BtnTournament.onValueChanged.AddListener(delegate(bool isOn) {
             KpSoundManager.Instance.Play_AS_Click();
-            if (arg0)
+            if (isOn)
             {
                 Toggle_TextTournament.color = Color.white;
                 return;
@@ -371,7 +371,7 @@ public class Dashboard_Web : BaseDashboard {
         }
     }
 
-	void LoginSignUpCallback(bool arg0 , int arg1, PlayerInfoResponse arg2)
+	void LoginSignUpCallback(bool pSuccess , int pResultCode, PlayerInfoResponse pResponse)
 	{
         FetchGameListCall();
 
@@ -386,12 +386,12 @@ public class Dashboard_Web : BaseDashboard {
         {
             if (obj.errorCode == "0")
             {
-                List<AlreadyJoinedGameResponse.AlreadyJoinedGameBean> tempLits = obj.responsePacket.alreadyJoinedGameBeans;
+                List<AlreadyJoinedGameResponse.AlreadyJoinedGameBean> joinedGameBeans = obj.responsePacket.alreadyJoinedGameBeans;
 
                 foreach (GamePlay item in GamePlayList)
                 {
-                    var v = obj.FindGameById(item.TableId);
-                    if (v == null)
+                    var joinedGame = obj.FindGameById(item.TableId);
+                    if (joinedGame == null)
                     {
                         item.RemoveGame();
                     }
@@ -693,8 +693,8 @@ public class Dashboard_Web : BaseDashboard {
 
     void SetUserChips(){
         {
-            string funChips = ("" + KpGlobalData.PlayerInfoData.responsePacket.wallet_account.fun_chips).ToString();
-            string cashAmount = ("" + KpCommon_Functions.ConvertToFloat(KpGlobalData.PlayerInfoData.responsePacket.wallet_account.total_cash_balance)).ToString();
+            string funChips = "" + KpGlobalData.PlayerInfoData.responsePacket.wallet_account.fun_chips;
+            string cashAmount = "" + KpCommon_Functions.ConvertToFloat(KpGlobalData.PlayerInfoData.responsePacket.wallet_account.total_cash_balance);
 
             TxtFunChips.text = funChips;
             TxtCashAmount.text = cashAmount;
@@ -782,14 +782,14 @@ public class Dashboard_Web : BaseDashboard {
             List.AddRange(List_Deal_6_Rummy);
         }
 
-        GameListResponse pObj = new GameListResponse();
+        GameListResponse responseParser = new GameListResponse();
 		if (SelectedGameCatType.Equals ("Cash")) 
 		{
-			List = pObj.Get_Cash_GameList (List);
+			List = responseParser.Get_Cash_GameList (List);
 		} 
 		else 
 		{
-			List = pObj.Get_Practice_GameList (List);
+			List = responseParser.Get_Practice_GameList (List);
 		}
 
 		GameListVC.SetGameList (List);

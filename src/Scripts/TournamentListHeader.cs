@@ -53,7 +53,7 @@ public class TournamentListHeader : KpBaseMono
             newGameViewComp.transform.localScale = new Vector3(1,1,1);
             textObj.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
-            var index = int.Parse(i.ToString());
+            var index = i;
             Toggle toggle = newGameViewComp.GetComponent<Toggle>();
             toggle.onValueChanged.AddListener((bool arg) => {
                 if(arg)

@@ -320,11 +320,11 @@ public class Player : BaseGame
     public void Drop()
     {
         EndTurn();
-        var RED = KpConstants.Colors.PLAYER_DROPPED_COLOR;
-        SpriteR_Avatar.color = RED;
-        ImgTimerCircle.color = RED;
-        tvUserName.color = RED;
-        ImgDealerIcon.color = RED;
+        var droppedColor = KpConstants.Colors.PLAYER_DROPPED_COLOR;
+        SpriteR_Avatar.color = droppedColor;
+        ImgTimerCircle.color = droppedColor;
+        tvUserName.color = droppedColor;
+        ImgDealerIcon.color = droppedColor;
 
         StopAnimationAndCoroutine();
     }

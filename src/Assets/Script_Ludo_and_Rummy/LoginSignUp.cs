@@ -139,7 +139,7 @@ public class LoginSignUp : KpBaseMono
     {
         KpServerManager.Instance.LoginSignUpCallback = null;
 
-        if (errorCode == 200)
+        if (errorCode == KpConstants.ResultCode.SUCCESS)
         {
             KpPrefs.Delete_Referral_Code();
             KpPrefs.Set_LoggedInUserData(KpGlobalData.PlayerInfoData);
@@ -152,7 +152,7 @@ public class LoginSignUp : KpBaseMono
         else
         {
             KpCommon_Mono_Functions.DestroyLoader();
-            if (errorCode != 1)
+            if (errorCode != KpConstants.ResultCode.CONNECTION_ERROR)
             {
                 AlertView lAlertView = KpCommon_Mono_Functions.CreateAlert(gameObject.transform);
                 lAlertView.Show(pModel.message, () =>

@@ -107,7 +107,7 @@ public class Splash : KpBaseMono
     {
         KpServerManager.Instance.LoginSignUpCallback = null;
 
-        if (errorCode == 200)
+        if (errorCode == KpConstants.ResultCode.SUCCESS)
         {
             if (KpCommon_Functions.GetDeviceType().Equals("UNITY_WEBGL"))
             {
@@ -151,7 +151,7 @@ public class Splash : KpBaseMono
         if (!splashFinished)
         {
             timeInSecond += Time.deltaTime;
-            slider.value = (float)timeInSecond / (float)KpConstants.KpGameValues.Splash_Time;
+            slider.value = timeInSecond / KpConstants.KpGameValues.Splash_Time;
             progressText.text = String.Format("{0}%", Mathf.RoundToInt((slider.value * 100f)));
             if (slider.value >= 1)
             {

@@ -100,7 +100,7 @@ public class Dashboard_Mobile : BaseDashboard {
         KpServerManager.Instance.DirectLogin(LoginSignUpCallback);
     }
 
-    void LoginSignUpCallback(bool arg0, int arg1, PlayerInfoResponse arg2)
+    void LoginSignUpCallback(bool success, int errorCode, PlayerInfoResponse pModel)
     {
         FetchGameListCall();
     }
@@ -237,9 +237,9 @@ public class Dashboard_Mobile : BaseDashboard {
                                 timeInterval = 2f;
                             }
 
-                            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject,timeInterval, kpCommon_Mono_Functions =>
+                            KpCommon_Mono_Functions.ExecuteAfterTime(gameObject,timeInterval, kpObj =>
 								{
-									Destroy(kpCommon_Mono_Functions);
+									Destroy(kpObj);
 									GotoGameScreen(obj.responsePacket, pModel).SendServerRequest("TAKE_SEAT");
 								});
 
@@ -292,7 +292,6 @@ public class Dashboard_Mobile : BaseDashboard {
            pGamePlay.IsSelected = true;
         
         pGamePlay.LeaveCallback = LeaveTableCallback;
-        var gamePlayObj = pGamePlay;
         var playerContainer = pGamePlay.gameObject;
 		playerContainer.transform.SetParent(GamePlayContainer.transform);
 		playerContainer.transform.localScale = new Vector3(1, 1, 1);
@@ -310,7 +309,7 @@ public class Dashboard_Mobile : BaseDashboard {
 
         GamePlayContainer.SetActive(true);
 
-		gamePlayObj.Show();
+		pGamePlay.Show();
 
 
     }

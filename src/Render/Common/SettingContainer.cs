@@ -22,7 +22,7 @@ public class SettingContainer : KpBaseMono
             Hide(true);
         });
 
-        toggleAudio.onValueChanged.AddListener((args0) =>
+        toggleAudio.onValueChanged.AddListener((isOn) =>
         {
             KpSoundManager.Instance.Play_AS_Click();
 
@@ -50,14 +50,14 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.sound = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.sound = 1;
-                    toggleAudio.SetIsOnWithoutNotify(!args0);
+                    toggleAudio.SetIsOnWithoutNotify(!isOn);
                     return;
                 }
             });
 
         });
 
-        toggleVibration.onValueChanged.AddListener((args0) =>
+        toggleVibration.onValueChanged.AddListener((isOn) =>
         {
             KpSoundManager.Instance.Play_AS_Click();
             if (KpGlobalData.PlayerInfoData.responsePacket.vibrate == 0)
@@ -82,14 +82,14 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.vibrate = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.vibrate = 1;
-                    toggleVibration.SetIsOnWithoutNotify(!args0);
+                    toggleVibration.SetIsOnWithoutNotify(!isOn);
                     return;
                 }
             });
 
         });
 
-        toggleShowChips.onValueChanged.AddListener((args0) =>
+        toggleShowChips.onValueChanged.AddListener((isOn) =>
         {
             KpSoundManager.Instance.Play_AS_Click();
             if (KpGlobalData.PlayerInfoData.responsePacket.showChips == 0)
@@ -115,7 +115,7 @@ public class SettingContainer : KpBaseMono
                         KpGlobalData.PlayerInfoData.responsePacket.showChips = 0;
                     else
                         KpGlobalData.PlayerInfoData.responsePacket.showChips = 1;
-                    toggleShowChips.SetIsOnWithoutNotify(!args0);
+                    toggleShowChips.SetIsOnWithoutNotify(!isOn);
                     return;
                 }
             });

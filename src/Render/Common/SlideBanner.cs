@@ -47,8 +47,7 @@ public class SlideBanner : KpBaseMono
 
     private void FetchPromoBannerList()
     {
-        PromoBannerListRequest PromoBannerListRequestObj = new PromoBannerListRequest();
-        KpServerManager.Instance.GetPromoBannerListRequest(PromoBannerListRequestObj, PromoBannerListCallback);
+        KpServerManager.Instance.GetPromoBannerListRequest(new PromoBannerListRequest(), PromoBannerListCallback);
     }
     private void PromoBannerListCallback(PromoBannerListResponse promoBannerListResponse)
     {
@@ -77,16 +76,16 @@ public class SlideBanner : KpBaseMono
             PromoBannerListResponse.PromoBannerItem promoBannerItem = promoBannerItems[i];
             if (promoBannerItem.display_in.Equals("Promotions"))
             {
-                SlideBannerItem SlideBannerItemTemp = Instantiate(SlideBannerItemObj.gameObject).GetComponent<SlideBannerItem>();
-                SlideBannerItemTemp.gameObject.SetActive(true);
-                SlideBannerItemTemp.transform.localScale = new Vector3(1f, 1f, 1f);
+                SlideBannerItem slideBannerItem = Instantiate(SlideBannerItemObj.gameObject).GetComponent<SlideBannerItem>();
+                slideBannerItem.gameObject.SetActive(true);
+                slideBannerItem.transform.localScale = new Vector3(1f, 1f, 1f);
 
-                Image img = SlideBannerItemTemp.ImgSlider;
-                Button btn = SlideBannerItemTemp.GetComponent<Button>();
+                Image img = slideBannerItem.ImgSlider;
+                Button btn = slideBannerItem.GetComponent<Button>();
 
-                KpCommon_Mono_Functions KpCommon_Mono_FunctionsTemp = new KpCommon_Mono_Functions();
+                KpCommon_Mono_Functions monoFunctions = new KpCommon_Mono_Functions();
                 string imageUrl = "https://cdn.example/admin/uploads/" + promoBannerItem.image;
-                KpCommon_Mono_FunctionsTemp.DownloadImage_With_Url(gameObject, promoBannerItem.id, imageUrl, sprite =>
+                monoFunctions.DownloadImage_With_Url(gameObject, promoBannerItem.id, imageUrl, sprite =>
                 {
                     if (sprite != null)
                     {
@@ -96,8 +95,8 @@ public class SlideBanner : KpBaseMono
                 });
                 img.transform.localScale = new Vector3(1f, 1f, 1f);
 
-                SlideBannerItemTemp.transform.SetParent(scrollContainerObj.transform, worldPositionStays: false);
-                horizontalScrollSnapObj.AddChild(SlideBannerItemTemp.gameObject);
+                slideBannerItem.transform.SetParent(scrollContainerObj.transform, worldPositionStays: false);
+                horizontalScrollSnapObj.AddChild(slideBannerItem.gameObject);
 
                 btn.onClick.AddListener(() =>
                 {

@@ -57,8 +57,8 @@ public class GamePlayNavigation : BaseGame
         btnSetting.onClick.AddListener(() => {
             KpSoundManager.Instance.Play_AS_Click();
 
-            var firstGameObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-setting"));
-            SettingContainer obj = firstGameObj.GetComponent<SettingContainer>();
+            var panelObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-setting"));
+            SettingContainer obj = panelObj.GetComponent<SettingContainer>();
 
             obj.transform.SetParent(GamePlayObj.Canvas_For_PopupContainerObj.transform);
             obj.transform.localScale = new Vector3(1, 1, 1);
@@ -81,8 +81,8 @@ public class GamePlayNavigation : BaseGame
         btnInfo.onClick.AddListener(() => {
             Hide(true);
             KpSoundManager.Instance.Play_AS_Click();
-            var firstGameObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-game-info"));
-            GameInfo obj = firstGameObj.GetComponent<GameInfo>();
+            var panelObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-game-info"));
+            GameInfo obj = panelObj.GetComponent<GameInfo>();
 
             obj.transform.SetParent(GamePlayObj.Canvas_For_PopupContainerObj.transform);
             obj.transform.localScale = new Vector3(1, 1, 1);
@@ -107,8 +107,8 @@ public class GamePlayNavigation : BaseGame
             Hide(true);
             KpSoundManager.Instance.Play_AS_Click();
 
-            var firstGameObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-report-a-problem"));
-            ReportAProblem obj = firstGameObj.GetComponent<ReportAProblem>();
+            var panelObj = Instantiate(KpCommon_Mono_Functions.LoadPrefab("Panel-report-a-problem"));
+            ReportAProblem obj = panelObj.GetComponent<ReportAProblem>();
 
             obj.transform.SetParent(GamePlayObj.Canvas_For_PopupContainerObj.transform);
             obj.transform.localScale = new Vector3(1, 1, 1);

@@ -64,24 +64,24 @@ public class GameResult : BaseGame
 
     }
 
-    public void UpdateResult(GameTableResponse.Game game, List<GameTableResponse.PlayerModel> PlayerModelList)
+    public void UpdateResult(GameTableResponse.Game game, List<GameTableResponse.PlayerModel> pPlayerModelList)
     {
         if (GameResponseObj != null)
         {
-            bool isMySelfAllResult = true;
-            foreach (var item in PlayerModelList)
+            bool isAllResultReceived = true;
+            foreach (var item in pPlayerModelList)
             {
                 if (!item.isMeldCardReceived)
                 {
-                    isMySelfAllResult = false;
+                    isAllResultReceived = false;
                     break;
                 }
             }
 
-            if (isMySelfAllResult)
+            if (isAllResultReceived)
             {
                 GameTableResponse.PlayerModel winnerModel = null;
-                foreach (var item in PlayerModelList)
+                foreach (var item in pPlayerModelList)
                 {
                     if (item.isPrizeWinner)
                     {
@@ -100,7 +100,7 @@ public class GameResult : BaseGame
             }
 
             IsSelfDropped = false;
-            foreach (var item in PlayerModelList)
+            foreach (var item in pPlayerModelList)
             {
                 if (item.userDetails.access_token.Equals(KpGlobalData.Get_Self_RecordId()))
                 {
@@ -127,11 +127,11 @@ public class GameResult : BaseGame
         if (GameResponseObj.gameStatus.Equals("GameResult"))
         {
 
-            int Counter = GameResponseObj.RESULT_STATE_MAX_TIME - GameResponseObj.baseStateModel.timer.elapsedCounter;
+            int secondsLeft = GameResponseObj.RESULT_STATE_MAX_TIME - GameResponseObj.baseStateModel.timer.elapsedCounter;
 
             KpCommon_Mono_Functions.StartSecondsCounter(gameObject, (seconds) =>
             {
-                int counter = Counter - seconds;
+                int counter = secondsLeft - seconds;
                 if (counter < 1)
                 {
                     KpCommon_Mono_Functions.StopSecondsCounter(gameObject);
@@ -148,7 +148,7 @@ public class GameResult : BaseGame
             if (GamePlayObj != null)
             {
                 GamePlayObj.InfoMsgObj.Show_With_Msg("Game will start in");
-                GamePlayObj.InfoMsgObj.Start_Count_Timer(Counter);
+                GamePlayObj.InfoMsgObj.Start_Count_Timer(secondsLeft);
             }
 
         }

@@ -47,8 +47,7 @@ public class CardsContainer : BaseGame
         {
             GameTableResponse.InHandCardList inHandCardList = new GameTableResponse.InHandCardList();
             inHandCardList.inHandCardList = cards;
-            string json = inHandCardList.ToJson(inHandCardList);
-            data.PutText("CARD_GROUPS", json);
+            data.PutText("CARD_GROUPS", inHandCardList.ToJson(inHandCardList));
             GamePlayObj.SendServerRequest(pEventType, data);
         }
     }
@@ -142,7 +141,7 @@ public class CardsContainer : BaseGame
                                 DiscardedCard = SelectedCard;
                                 DiscardedCardPosition = SelectedCard.GetCardPosition();
                                 Send_FINISH_PLAYER_TURN(pIsDeclared);
-                                KpCommon_Mono_Functions.Hide(SelectedCard.gameObject.gameObject, true);
+                                KpCommon_Mono_Functions.Hide(SelectedCard.gameObject, true);
                                 KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 0.1f, delegate (KpCommon_Mono_Functions obj)
                                 {
                                     Destroy(obj);
@@ -179,7 +178,7 @@ public class CardsContainer : BaseGame
                     DiscardedCard = SelectedCard;
                     DiscardedCardPosition = SelectedCard.GetCardPosition();
                     Send_FINISH_PLAYER_TURN(pIsDeclared);
-                    KpCommon_Mono_Functions.Hide(SelectedCard.gameObject.gameObject, true);
+                    KpCommon_Mono_Functions.Hide(SelectedCard.gameObject, true);
                     KpCommon_Mono_Functions.ExecuteAfterTime(gameObject, 0.1f, delegate (KpCommon_Mono_Functions obj)
                     {
                         Destroy(obj);
@@ -293,8 +292,7 @@ public class CardsContainer : BaseGame
     public void MeldCard()
     {
         UserCardsContainerObj.Hide(false);
-        string eventType = "REQUEST_MELD_CARD";
-        Send_GROUP_CARD(eventType);
+        Send_GROUP_CARD("REQUEST_MELD_CARD");
     }
 
     /******************************Receive Methods *********************************/
@@ -374,14 +372,14 @@ public class CardsContainer : BaseGame
         }
         string SelfRecord_Id = KpGlobalData.PlayerInfoData.responsePacket.access_token;
         GameTableResponse.PlayerModel EventPlayerModel = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.tableChairList.GetCurrentEventPlayer();
-        GameTableResponse.UserCard pCardGroup = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameCards.discardedCard_By_User;
-        if (pCardGroup.cardModel != null)
+        GameTableResponse.UserCard discardedUserCard = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameCards.discardedCard_By_User;
+        if (discardedUserCard.cardModel != null)
         {
 
             Card TargetCard = Card.Create();
             KpCommon_Mono_Functions.Hide(CardPickDiscardAnimObj.gameObject, false);
 
-            TargetCard.SetCardModel(pCardGroup.cardModel);
+            TargetCard.SetCardModel(discardedUserCard.cardModel);
 
             if (GamePlayObj.GameDetails.blindRummy == 1)
             {
@@ -463,13 +461,13 @@ public class CardsContainer : BaseGame
         string SelfRecord_Id = KpGlobalData.PlayerInfoData.responsePacket.access_token;
         GameTableResponse.PlayerModel EventPlayerModel = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.tableChairList.GetCurrentEventPlayer();
 
-        GameTableResponse.PlayerModel SelfPlayerModel1 = GamePlayObj.GameTableObj.GameTableResponse
+        GameTableResponse.PlayerModel SelfPlayerByRecordId = GamePlayObj.GameTableObj.GameTableResponse
                                                         .responsePacket.tableChairList.FindPlayerByRecordId(SelfRecord_Id);
         if (!GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameStatus
                                                     .Equals("PlayerTurn"))
         {
 
-            if (SelfPlayerModel1.isMeldCardReceived)
+            if (SelfPlayerByRecordId.isMeldCardReceived)
             {
                 Hide(false);
             }
@@ -502,11 +500,11 @@ public class CardsContainer : BaseGame
         if (EventPlayerModel != null && EventPlayerModel.userDetails != null && EventPlayerModel.userDetails.access_token
                                                                 .Equals(KpGlobalData.Get_Self_RecordId()))
         {
-            GameTableResponse.UserCard pCardGroup = GamePlayObj.GameTableObj.GameTableResponse
+            GameTableResponse.UserCard pickedUserCard = GamePlayObj.GameTableObj.GameTableResponse
                                                  .responsePacket.liveGame.gameCards.pickedCard_By_User;
-            if (EventPlayerModel.turn && pCardGroup != null && pCardGroup.cardModel != null && pCardGroup.cardModel.suit != null &&
-                pCardGroup.recordId != null &&
-                pCardGroup.recordId.Equals(KpGlobalData.Get_Self_RecordId()) &&
+            if (EventPlayerModel.turn && pickedUserCard != null && pickedUserCard.cardModel != null && pickedUserCard.cardModel.suit != null &&
+                pickedUserCard.recordId != null &&
+                pickedUserCard.recordId.Equals(KpGlobalData.Get_Self_RecordId()) &&
                 GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameStatus != null &&
                 GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameStatus
                 .Equals("PlayerTurn") && 
@@ -539,17 +537,17 @@ public class CardsContainer : BaseGame
         {
             UserCardsContainerObj.Show();
         }
-        GameTableResponse.UserCard pCardGroup = GamePlayObj.GameTableObj.GameTableResponse
+        GameTableResponse.UserCard pickedUserCard = GamePlayObj.GameTableObj.GameTableResponse
                                             .responsePacket.liveGame.gameCards.pickedCard_By_User;
-        Vector3 endPos = GamePlayObj.PlayerContainerObj.GetPlayerByRecordId(pCardGroup.recordId).GetPosition();
+        Vector3 endPos = GamePlayObj.PlayerContainerObj.GetPlayerByRecordId(pickedUserCard.recordId).GetPosition();
         //For Other User
-        if (!pCardGroup.recordId.Equals(KpGlobalData.PlayerInfoData.responsePacket.access_token))
+        if (!pickedUserCard.recordId.Equals(KpGlobalData.PlayerInfoData.responsePacket.access_token))
         {
             CardPickDiscardAnimObj.isSelfPickCard = false;
             Card TargetCard = Card.Create();
-            TargetCard.SetCardModel(pCardGroup.cardModel);
+            TargetCard.SetCardModel(pickedUserCard.cardModel);
             KpCommon_Mono_Functions.Show(CardPickDiscardAnimObj.gameObject);
-            if (pCardGroup.isPickedFromClosedDeck) //For Closed Deck
+            if (pickedUserCard.isPickedFromClosedDeck) //For Closed Deck
             {
                 CardPickDiscardAnimObj.ImgCard_For_Anim.sprite = KpCommon_Mono_Functions.LoadCard("card-bg");
                
@@ -590,7 +588,7 @@ public class CardsContainer : BaseGame
                 Destroy(obj);
                 UserCardsContainerObj.DisableEmptyCardGroups();
             });
-            CardPickAnimation(pCardGroup.isPickedFromClosedDeck, isEXISTING_PLAYER_REJOIN_TABLE);
+            CardPickAnimation(pickedUserCard.isPickedFromClosedDeck, isEXISTING_PLAYER_REJOIN_TABLE);
         }
         DeckCardsContainerObj.CARD_PICKED(isEXISTING_PLAYER_REJOIN_TABLE);
     }
@@ -599,12 +597,12 @@ public class CardsContainer : BaseGame
     {
         CardPickDiscardAnimObj.isSelfPickCard = true;
         Vector3 endPos = UserCardsContainerObj.Get_CardPosition_At_LastCardGroup();
-        GameTableResponse.CardModel pCardModel = GamePlayObj.GameTableObj.GameTableResponse.responsePacket
+        GameTableResponse.CardModel pickedCardModel = GamePlayObj.GameTableObj.GameTableResponse.responsePacket
                                                                     .liveGame.gameCards.pickedCard_By_User.cardModel;
         if (isPickedFromClosedDeck) //For Closed Deck
         {
             Card TargetCard = Card.Create();
-            TargetCard.SetCardModel(pCardModel);
+            TargetCard.SetCardModel(pickedCardModel);
             CardPickDiscardAnimObj.ImgCard_For_Anim.sprite = KpCommon_Mono_Functions.LoadCard("card-bg");
             CardPickDiscardAnimObj.Start_CardMove_Anim(DeckCardsContainerObj.GetClosedDeckCardPosition(), endPos, () =>
             {
@@ -619,7 +617,7 @@ public class CardsContainer : BaseGame
         else //For Open Deck
         {
             Card TargetCard = Card.Create();
-            TargetCard.SetCardModel(pCardModel);
+            TargetCard.SetCardModel(pickedCardModel);
             CardPickDiscardAnimObj.ImgCard_For_Anim.sprite = TargetCard.BtnCard.GetComponent<Image>().sprite;
             DeckCardsContainerObj.SetNext_OpenDeck_Card(GamePlayObj.GameTableObj.GameTableResponse
                                             .responsePacket.liveGame.gameCards.nextCard_In_OpenDeck_Top1);
@@ -659,19 +657,19 @@ public class CardsContainer : BaseGame
         }
         string SelfRecord_Id = KpGlobalData.PlayerInfoData.responsePacket.access_token;
         GameTableResponse.PlayerModel EventPlayerModel = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.tableChairList.GetCurrentEventPlayer();
-        GameTableResponse.PlayerModel SelfPlayerModel1 = GamePlayObj.GameTableObj.GameTableResponse
+        GameTableResponse.PlayerModel SelfPlayerByRecordId = GamePlayObj.GameTableObj.GameTableResponse
                                                         .responsePacket.tableChairList.FindPlayerByRecordId(SelfRecord_Id);
-        string pGameStatus = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameStatus;
-        if (pGameStatus.Equals("PlayerTurn"))
+        string gameStatus = GamePlayObj.GameTableObj.GameTableResponse.responsePacket.liveGame.gameStatus;
+        if (gameStatus.Equals("PlayerTurn"))
         {
             KpCommon_Mono_Functions.Show(CardPickDiscardAnimObj.gameObject);
-            GameTableResponse.UserCard pCardGroup = GamePlayObj.GameTableObj.GameTableResponse
+            GameTableResponse.UserCard declaredUserCard = GamePlayObj.GameTableObj.GameTableResponse
                                                 .responsePacket.liveGame.gameCards.declareCard_By_User;
 
             Card TargetCard = Card.Create();
-            if (pCardGroup.cardModel != null)
+            if (declaredUserCard.cardModel != null)
             {
-                TargetCard.SetCardModel(pCardGroup.cardModel);
+                TargetCard.SetCardModel(declaredUserCard.cardModel);
                 CardPickDiscardAnimObj.ImgCard_For_Anim.sprite = TargetCard.BtnCardUp.GetComponent<Image>().sprite;
                 Vector3 startPos;
                 if (EventPlayerModel.userDetails.access_token.Equals(SelfRecord_Id))
@@ -705,7 +703,7 @@ public class CardsContainer : BaseGame
         }
 
 
-        if (pGameStatus.Equals("PlayerTurn"))
+        if (gameStatus.Equals("PlayerTurn"))
         {
             if (EventPlayerModel.userDetails.access_token.Equals(SelfRecord_Id))
             {
@@ -714,7 +712,7 @@ public class CardsContainer : BaseGame
         }
         else
         {
-            if (SelfPlayerModel1.isMeldCardReceived)
+            if (SelfPlayerByRecordId.isMeldCardReceived)
             {
                 Hide(false);
             }

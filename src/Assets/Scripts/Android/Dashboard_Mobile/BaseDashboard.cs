@@ -15,13 +15,13 @@ public class BaseDashboard : KpBaseMono
 
     public void FetchPlayerInfo(Action<PlayerInfoResponse> pCallback)
     {
-        PlayerInfoRequest pModel = new PlayerInfoRequest();
-        pModel.id = KpGlobalData.PlayerInfoData.responsePacket.access_token;
-        pModel.username = KpGlobalData.PlayerInfoData.responsePacket.username;
-        pModel.email = KpGlobalData.PlayerInfoData.responsePacket.email;
-        pModel.mobile = KpGlobalData.PlayerInfoData.responsePacket.mobile;
-        pModel.play_token = KpGlobalData.PlayerInfoData.responsePacket.play_token;
-        KpServerManager.Instance.PlayerInfoRequest(pModel, pCallback);
+        PlayerInfoRequest request = new PlayerInfoRequest();
+        request.id = KpGlobalData.PlayerInfoData.responsePacket.access_token;
+        request.username = KpGlobalData.PlayerInfoData.responsePacket.username;
+        request.email = KpGlobalData.PlayerInfoData.responsePacket.email;
+        request.mobile = KpGlobalData.PlayerInfoData.responsePacket.mobile;
+        request.play_token = KpGlobalData.PlayerInfoData.responsePacket.play_token;
+        KpServerManager.Instance.PlayerInfoRequest(request, pCallback);
     }
 
     public void JoinTableRequest(GameListResponse.ResponsePacket pModel, Action<JoinTableResponse> pCallback)
@@ -39,9 +39,9 @@ public class BaseDashboard : KpBaseMono
 
     public void RefreshPracticeChips(Action<RefreshPracticeChipsResponse> pCallback)
     {
-        RefreshPracticeChipsRequest pModel = new RefreshPracticeChipsRequest();
-        pModel.userId = KpGlobalData.PlayerInfoData.responsePacket.access_token;
-        pModel.userName = KpGlobalData.PlayerInfoData.responsePacket.username;
-        KpServerManager.Instance.RefreshPracticeChipsRequest(pModel, pCallback);
+        RefreshPracticeChipsRequest request = new RefreshPracticeChipsRequest();
+        request.userId = KpGlobalData.PlayerInfoData.responsePacket.access_token;
+        request.userName = KpGlobalData.PlayerInfoData.responsePacket.username;
+        KpServerManager.Instance.RefreshPracticeChipsRequest(request, pCallback);
     }
 }

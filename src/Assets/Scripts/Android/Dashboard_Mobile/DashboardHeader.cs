@@ -119,10 +119,10 @@ public class DashboardHeader : BaseDashboard
 
     public void RefreshPracticeChips(Action<RefreshPracticeChipsResponse> pCallback)
     {
-        RefreshPracticeChipsRequest pModel = new RefreshPracticeChipsRequest();
-        pModel.userId = KpGlobalData.PlayerInfoData.responsePacket.access_token;
-        pModel.userName = KpGlobalData.PlayerInfoData.responsePacket.username;
-        KpServerManager.Instance.RefreshPracticeChipsRequest(pModel, pCallback);
+        RefreshPracticeChipsRequest request = new RefreshPracticeChipsRequest();
+        request.userId = KpGlobalData.PlayerInfoData.responsePacket.access_token;
+        request.userName = KpGlobalData.PlayerInfoData.responsePacket.username;
+        KpServerManager.Instance.RefreshPracticeChipsRequest(request, pCallback);
     }
 
     public void UpdatePlayerInfo(PlayerInfoResponse pModel)

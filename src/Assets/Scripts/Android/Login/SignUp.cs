@@ -26,7 +26,7 @@ public class SignUp : KpBaseMono
     public GameObject canvas, parent_Container;
     string Status = "";
     public string Mob = "";
-    string playerJson1;
+    string playerJson;
     SimpleJSON.JSONObject playerJson2;
     private UnityWebRequest _request;
 
@@ -224,7 +224,7 @@ public class SignUp : KpBaseMono
 
     private void LoginData()
     {
-        PlayerInfoResponse model = BaseDataModel.ToObj_FromJson(playerJson1.ToString(), typeof(PlayerInfoResponse)) as PlayerInfoResponse;
+        PlayerInfoResponse model = BaseDataModel.ToObj_FromJson(playerJson.ToString(), typeof(PlayerInfoResponse)) as PlayerInfoResponse;
 
         if (model.errorCode == "0")
         {

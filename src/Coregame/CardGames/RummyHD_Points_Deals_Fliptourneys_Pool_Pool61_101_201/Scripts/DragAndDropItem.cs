@@ -56,8 +56,8 @@ public class DragAndDropItem : BaseGame, IBeginDragHandler, IDragHandler, IEndDr
                 itemId = this.GetInstanceID();
                 icon.GetComponent<DragAndDropItem>().itemId = itemId;
 
-                var ImgBtnCard = icon.GetComponent<Card>().BtnCard.GetComponent<UnityEngine.UI.Image>();
-                ImgBtnCard.color = new Color(ImgBtnCard.color.r, ImgBtnCard.color.g, ImgBtnCard.color.b, 0.8f);
+                var iconImgBtnCard = icon.GetComponent<Card>().BtnCard.GetComponent<UnityEngine.UI.Image>();
+                iconImgBtnCard.color = new Color(iconImgBtnCard.color.r, iconImgBtnCard.color.g, iconImgBtnCard.color.b, 0.8f);
 
 
                 var imgCutJoker = this.GetComponent<Card>().ImgCutJoker1;

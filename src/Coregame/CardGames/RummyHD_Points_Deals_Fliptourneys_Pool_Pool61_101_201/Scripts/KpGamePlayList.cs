@@ -33,7 +33,7 @@ public class KpGamePlayList : ArrayList
             GamePlay tmp_TableRcrd = this[i] as GamePlay;
             if (KpCommon_Functions.Compare(tmp_TableRcrd.GameId, pGameId))
             {
-                tmp_resultantObj = (GamePlay)tmp_TableRcrd;
+                tmp_resultantObj = tmp_TableRcrd;
                 break;
             }
         }

@@ -217,7 +217,7 @@ public class GameTableResponse : BaseDataModel
 
         public Boolean Check_If_Player_Is_In_Game(string pRecordId)
         {
-            Boolean vSitout_Flag = false;
+            Boolean vIn_Game_Flag = false;
 
             foreach (Chair lItem in chairs)
             {
@@ -225,14 +225,14 @@ public class GameTableResponse : BaseDataModel
                 {
                     if (lItem.chairStateEnum.Equals("Playing"))
                     {
-                        vSitout_Flag = true;
+                        vIn_Game_Flag = true;
                     }
 
                     break;
                 }
             }
 
-            return vSitout_Flag;
+            return vIn_Game_Flag;
         }
 
         public PlayerModel GetTurnPlayer()
